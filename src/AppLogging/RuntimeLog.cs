@@ -15,6 +15,7 @@ namespace AppLogging
         public static string CurrentSource;
         public static string PreviousSource;
         public static string Category;
+        public static string SessionToken;
         public static string StartTimeText;
         public static List<string> Messages;
         public static Dictionary<string, string> Settings;

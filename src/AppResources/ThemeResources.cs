@@ -31,6 +31,7 @@ namespace AppResources
 		public static Color LinkColor;
 		public static Color PassColor;
 		public static Color PanelColor;
+		public static string ServiceAddress = System.Configuration.ConfigurationManager.AppSettings["ServiceAddress"];
 		/// <summary>
 		/// Runs once, before the first use of any member. If a phrase lookup throws, every later
 		/// access to this class fails with TypeInitializationException.

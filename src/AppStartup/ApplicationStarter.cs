@@ -12,6 +12,8 @@ namespace AppStartup
 			// throws afterwards.
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
+			// Mono ends the program on an exception in an event handler; .NET reports it and goes on.
+			Application.ThreadException += (sender, e) => Console.Error.WriteLine(e.Exception);
 			MainForm = new IntelligentPlanning.MainWindow();
 			Application.Run(MainForm);
 		}

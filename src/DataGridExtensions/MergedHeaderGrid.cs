@@ -822,7 +822,7 @@ namespace DataGridExtensions
                 // Only the first header-checkbox column is updated.
                 if (dgvc is CheckBoxColumns.HeaderCheckBoxColumn)
                 {
-                    ((CheckBoxColumns.HeaderCheckBoxColumn)dgvc).GetHeaderCell().WLJ2ue1Acw = Rows.Count > 0;
+                    ((CheckBoxColumns.HeaderCheckBoxColumn)dgvc).GetHeaderCell().ShowCheckBox = Rows.Count > 0;
                     ((CheckBoxColumns.HeaderCheckBoxColumn)dgvc).OnCellCheckChanged(null, null);
                     break;
                 }

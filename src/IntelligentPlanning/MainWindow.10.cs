@@ -50,7 +50,7 @@ namespace IntelligentPlanning
 
                 // Stops betting once the balance reaches the upper limit or falls to the lower
                 // one. A limit of 0 switches that check off.
-                if ((balance >= limitThreshold && limitThreshold != 0) || (balance <= idleThreshold && idleThreshold != 0))
+                if ((balance >= limitValue && limitValue != 0) || (balance <= stakeValue && stakeValue != 0))
                 {
                     ShowMessage(logPrefix + IssueNumber + targetValue + "-无符合条件,不从下注!");
                     SetSecondaryCounter(targetSeat, 0);

@@ -23,12 +23,12 @@ namespace IntelligentPlanning
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnSubmitClick(object sender , System.EventArgs args){
-            string typeName=((System.Windows.Forms.Form)this.formTabs.SelectedForm).Text;
+            string typeName=((System.Windows.Forms.Form)this.tabControl.SelectedForm).Text;
             // Validation runs only when starting. When the button shows the stop text, the click
             // goes straight to the toggle.
             if(this.autoRunButton.Text==ConstantPool.StringTable.GetPhrase( 44188 ))
             {
-                if(!ValidateBeforeStart(true))return;
+                if(!CheckAccess(true))return;
                 string lastValue="";
                 // For this play mode, the newest history row's second column feeds the extraction.
                 // An empty history throws, which is swallowed, and the value stays empty.
@@ -154,8 +154,8 @@ namespace IntelligentPlanning
                     }
                     // Stopping resets this type's three counters to zero.
                     this.SetSecondaryCounter(typeName,0);
-                    this.SetEntry(this.firstCounters,typeName,0);
-                    this.SetEntry(this.secondCounters,typeName,0);
+                    this.SetEntry(this.stepIndexes,typeName,0);
+                    this.SetEntry(this.rowIndexes,typeName,0);
                 }
             }
         }
@@ -183,7 +183,7 @@ namespace IntelligentPlanning
                 // Failure to clear the history is ignored so saving still proceeds.
                 this.historyList2.Items.Clear();
             }catch{}
-            AppLogging.RuntimeLog.DefaultTitle=this.platformCombo.Text;
+            AppLogging.RuntimeLog.DefaultTitle=this.siteNameBox.Text;
             // The platform title selects which client's base URL receives the address text. A
             // title matching none of these leaves every client unchanged.
             if(AppLogging.RuntimeLog.DefaultTitle==ConstantPool.StringTable.GetPhrase( 22270 ))
@@ -192,7 +192,7 @@ namespace IntelligentPlanning
             }
             else if(AppLogging.RuntimeLog.DefaultTitle==ConstantPool.StringTable.GetPhrase( 4030 ))
             {
-                fs3034GROud4pYn0HY.kuKrMfusAZXThguslS.BaseUrl=this.amountCombo.Text;
+                fs3034GROud4pYn0HY.SiteClient.BaseUrl=this.amountCombo.Text;
             }
             else if(AppLogging.RuntimeLog.DefaultTitle==ConstantPool.StringTable.GetPhrase( 22284 ))
             {
@@ -211,10 +211,10 @@ namespace IntelligentPlanning
                 Filters.SiteScraper.BaseAddress=this.amountCombo.Text;
             }
             // All four values go under one INI section, stored as the checkboxes' True/False text.
-            this.settingsIni.Writue(ConstantPool.StringTable.GetPhrase( 33480 ),ConstantPool.StringTable.GetPhrase( 33492 ),this.platformCombo.Text);
+            this.settingsIni.Writue(ConstantPool.StringTable.GetPhrase( 33480 ),ConstantPool.StringTable.GetPhrase( 33492 ),this.siteNameBox.Text);
             this.settingsIni.Writue(ConstantPool.StringTable.GetPhrase( 33480 ),ConstantPool.StringTable.GetPhrase( 33518 ),this.accountBox.Text);
-            this.settingsIni.Writue(ConstantPool.StringTable.GetPhrase( 33480 ),ConstantPool.StringTable.GetPhrase( 33542 ),this.firstOptionCheck.Checked.ToString());
-            this.settingsIni.Writue(ConstantPool.StringTable.GetPhrase( 33480 ),ConstantPool.StringTable.GetPhrase( 33554 ),this.secondOptionCheck.Checked.ToString());
+            this.settingsIni.Writue(ConstantPool.StringTable.GetPhrase( 33480 ),ConstantPool.StringTable.GetPhrase( 33542 ),this.rememberCheck.Checked.ToString());
+            this.settingsIni.Writue(ConstantPool.StringTable.GetPhrase( 33480 ),ConstantPool.StringTable.GetPhrase( 33554 ),this.autoLoginCheck.Checked.ToString());
             System.Windows.Forms.MessageBox.Show(ConstantPool.StringTable.GetPhrase( 46538 ),this.messageTitle);
             // Save stays disabled until something enables it again.
             this.saveButton.Enabled=false;
@@ -269,7 +269,7 @@ namespace IntelligentPlanning
         private void ExportConfig(object sender , System.EventArgs args){
             // The text is stored under the settings section after one phrase is removed and
             // another is replaced.
-            this.settingsIni.Writue(ConstantPool.StringTable.GetPhrase( 33480 ),ConstantPool.StringTable.GetPhrase( 33566 ),this.configTextBox.Text.Replace(ConstantPool.StringTable.GetPhrase( 3536 ),"").Replace(ConstantPool.StringTable.GetPhrase( 3984 ),ConstantPool.StringTable.GetPhrase( 33582 )));
+            this.settingsIni.Writue(ConstantPool.StringTable.GetPhrase( 33480 ),ConstantPool.StringTable.GetPhrase( 33566 ),this.lastLoginLabel.Text.Replace(ConstantPool.StringTable.GetPhrase( 3536 ),"").Replace(ConstantPool.StringTable.GetPhrase( 3984 ),ConstantPool.StringTable.GetPhrase( 33582 )));
             System.Windows.Forms.MessageBox.Show(ConstantPool.StringTable.GetPhrase( 10818 ));
         }
         
@@ -451,7 +451,7 @@ namespace IntelligentPlanning
                     }
                     // The call is asynchronous. Its reply arrives through the GetPlanStatus
                     // completed event, which updates the tiles.
-                    this.planService.GetPlanStatusAsync(string.Join(ConstantPool.StringTable.GetPhrase( 2542 ),ids.ToArray()),this.selectedType);
+                    this.planStatusService.GetPlanStatusAsync(string.Join(ConstantPool.StringTable.GetPhrase( 2542 ),ids.ToArray()),this.selectedType);
                 }catch{}
             }
         }

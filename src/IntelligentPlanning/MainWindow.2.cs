@@ -23,7 +23,7 @@ namespace IntelligentPlanning
           this.tmh4mjCgMG.EnableHeadersVisualStyles = false;
           this.tmh4mjCgMG.VirtualMode = true;
           this.tmh4mjCgMG.ColumnHeadersHeight = 30;
-          this.tmh4mjCgMG.ColumnHeadersDefaultCellStyle.BackColor = ThemeResources.IeFSIdxGGE;
+          this.tmh4mjCgMG.ColumnHeadersDefaultCellStyle.BackColor = ThemeResources.PrimaryColor;
           this.tmh4mjCgMG.ColumnHeadersDefaultCellStyle.ForeColor = ThemeResources.BackgroundColor;
           this.tmh4mjCgMG.CellValueNeeded += new System.Windows.Forms.DataGridViewCellValueEventHandler(this.TimesViewCellValueNeeded);
 
@@ -151,7 +151,7 @@ namespace IntelligentPlanning
           try
           {
 
-              CodeType ct = this.FfQgZAN2rM[this.A5ogXOHv5h];
+              CodeType ct = this.codeTypes[this.currentCode];
               // The grid's RowCount can outlive a cleared list (see ClearLottery), so empty lists
               // leave the cell without a value.
               if (this.tmh4mjCgMG.RowCount == 0 || ct.TimesList.Count == 0)
@@ -201,8 +201,8 @@ namespace IntelligentPlanning
           try
           {
               // Reads the entry under a fixed key phrase, not the currently selected lottery
-              // A5ogXOHv5h.
-              CodeType ct = this.FfQgZAN2rM[ConstantPool.StringTable.GetPhrase(36856)];
+              // currentCode.
+              CodeType ct = this.codeTypes[ConstantPool.StringTable.GetPhrase(36856)];
               if (this.sWFBikgTZ5.RowCount == 0 || ct.GSList.Count == 0)
                   return;
               DataGridViewCell cell = this.sWFBikgTZ5.Rows[e.RowIndex].Cells[e.ColumnIndex];
@@ -246,10 +246,10 @@ namespace IntelligentPlanning
             {
                 return;
             }
-            CodeType codeType = this.FfQgZAN2rM[this.A5ogXOHv5h];
+            CodeType codeType = this.codeTypes[this.currentCode];
             CreateTimesList(codeType, timesCount);
             // The grid receives the new row count only after TimesList has been rebuilt.
-            Scheduling.AppHelper.UDeKABQkhr(this.tmh4mjCgMG, codeType.TimesList.Count, true);
+            Scheduling.AppHelper.InitChart(this.tmh4mjCgMG, codeType.TimesList.Count, true);
         }
         /// <summary>
         /// Rebuilds TimesList for rounds 1 to Cycle. timesCount is changed by every round, so it
@@ -268,7 +268,7 @@ namespace IntelligentPlanning
               // far are kept. Later rounds are not tried.
               if (GetTimesAndTotalOutput(timesCount, timesData) == -1)
               {
-                  Scheduling.AppHelper.XErHsdhSVi(ConstantPool.StringTable.GetPhrase(36872), "");
+                  Scheduling.AppHelper.Alert(ConstantPool.StringTable.GetPhrase(36872), "");
 
                   // Keeps at least one row, a multiplier-1 round, so the grid still has something
                   // to show.
@@ -441,7 +441,7 @@ namespace IntelligentPlanning
           this.qieBaqpXq0.EnableHeadersVisualStyles = false;
           this.qieBaqpXq0.VirtualMode = true;
           this.qieBaqpXq0.ColumnHeadersHeight = 30;
-          this.qieBaqpXq0.ColumnHeadersDefaultCellStyle.BackColor = ThemeResources.IeFSIdxGGE;
+          this.qieBaqpXq0.ColumnHeadersDefaultCellStyle.BackColor = ThemeResources.PrimaryColor;
           this.qieBaqpXq0.ColumnHeadersDefaultCellStyle.ForeColor = ThemeResources.BackgroundColor;
           this.qieBaqpXq0.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
           this.qieBaqpXq0.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
@@ -545,7 +545,7 @@ namespace IntelligentPlanning
       {
           try
           {
-              CodeType ct = this.FfQgZAN2rM[this.A5ogXOHv5h];
+              CodeType ct = this.codeTypes[this.currentCode];
               if (this.qieBaqpXq0.RowCount == 0 || ct.PlanViewList.Count==0)
                   return;
               DataGridViewCell cell = this.qieBaqpXq0.Rows[e.RowIndex].Cells[e.ColumnIndex];
@@ -598,7 +598,7 @@ namespace IntelligentPlanning
           // A row index of -1 is the header row, which has no plan.
           if (e.RowIndex == -1)
               return;
-          CodeType ct = this.FfQgZAN2rM[this.A5ogXOHv5h];
+          CodeType ct = this.codeTypes[this.currentCode];
           Plan plan = ct.PlanViewList[e.RowIndex];
           FrmViewPlanRow fr = new FrmViewPlanRow(plan);
           fr.ShowDialog();
@@ -611,7 +611,7 @@ namespace IntelligentPlanning
           if (!Account.LoginStatus)
               return;
 
-          foreach(string code in this.FfQgZAN2rM.Keys)
+          foreach(string code in this.codeTypes.Keys)
           {
               this.GetLotteryExpectPool(code, ThemeResources.ConfigurationStatus.Lottery.Name);
           }
@@ -622,10 +622,10 @@ namespace IntelligentPlanning
       {
           if (!Account.LoginStatus)
               return;
-          foreach (string code in this.FfQgZAN2rM.Keys)
+          foreach (string code in this.codeTypes.Keys)
           {
               this.GetLotteryExpectPool(code, ThemeResources.ConfigurationStatus.Lottery.Name);
-              CodeType ct = this.FfQgZAN2rM[code];
+              CodeType ct = this.codeTypes[code];
           }
           // Invoke runs ESKAFeaKoR on the thread that owns the form, and only after every
           // lottery's pool has been fetched.
@@ -638,9 +638,9 @@ namespace IntelligentPlanning
         [MethodImpl(MethodImplOptions.NoInlining)]   //防止内联
         private void ClearLottery()
       {
-          foreach (string code in this.FfQgZAN2rM.Keys)
+          foreach (string code in this.codeTypes.Keys)
           {
-              CodeType ct = this.FfQgZAN2rM[code];
+              CodeType ct = this.codeTypes[code];
               ct.PlanList.Clear();
               ct.PlanViewList.Clear();
               ct.TimesList.Clear();

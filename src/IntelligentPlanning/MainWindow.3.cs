@@ -48,7 +48,7 @@ namespace IntelligentPlanning
 			{
 				// 读取计划时间
 				int iIndex1 = dtPlanFile.Rows.Count - y - 1;
-				string szLatestPlanDateTime = AppHelper.JogeDateTime( AppHelper.JogePendUpDateTime( szPlanFile, dtPlanFile.Rows[ iIndex1 + 1 ][ 1 ].ToString(), Q0VampYXEi.Text ), Q0VampYXEi.Text, int.Parse( stepBox.Text ) );
+				string szLatestPlanDateTime = AppHelper.ApplyReverse( AppHelper.BuildCandidate( szPlanFile, dtPlanFile.Rows[ iIndex1 + 1 ][ 1 ].ToString(), Q0VampYXEi.Text ), Q0VampYXEi.Text, int.Parse( stepBox.Text ) );
 				// 是否能从这个位置往下规划，若能则中断
 				int iCount1 = 0;
 				bool bInserted = false;

@@ -12,7 +12,7 @@ namespace IntelligentPlanning
 		{
 			// Stops before any field is read or written, so when authorization fails the count
 			// label and copy box keep their previous contents.
-			if (!CheckAuthorization(true)) return;
+			if (!CheckAccess(true)) return;
 			string 结果 = ""; string all = "";
 			// Builds all 100 numbers, zero-padded to two characters, each followed by the
 			// separator phrase 2542. The trailing separator leaves an empty last entry after
@@ -167,7 +167,7 @@ namespace IntelligentPlanning
 			if (红黑.Length > 1) { zz = ""; string[] aa = all.Split(','); for (int i = 0; i < aa.Length - 1; i++) { string c1 = aa[i][1].ToString(); if (红黑.IndexOf(StringTable.GetPhrase(2542) + c1 + StringTable.GetPhrase(2542)) < 0) { zz = zz + aa[i] + StringTable.GetPhrase(2542); } } all = zz; }
 			// The code tested is MaxDigit minus MinDigit of the whole number, matched as a token
 			// in SS.
-			if (SS.Length > 1) { zz = ""; string[] aa = all.Split(','); for (int i = 0; i < aa.Length - 1; i++) { string c1 = aa[i].ToString(); string c2 = (AppHelper.MaxDigit(c1) - AppHelper.MinDigit(c1)).ToString(); if (SS.IndexOf(StringTable.GetPhrase(2542) + c2 + StringTable.GetPhrase(2542)) < 0) { zz = zz + aa[i] + StringTable.GetPhrase(2542); } } all = zz; }
+			if (SS.Length > 1) { zz = ""; string[] aa = all.Split(','); for (int i = 0; i < aa.Length - 1; i++) { string c1 = aa[i].ToString(); string c2 = (AppHelper.GetMaxDigit(c1) - AppHelper.GetMinDigit(c1)).ToString(); if (SS.IndexOf(StringTable.GetPhrase(2542) + c2 + StringTable.GetPhrase(2542)) < 0) { zz = zz + aa[i] + StringTable.GetPhrase(2542); } } all = zz; }
 			// Drops numbers whose SixthSetCode is among the ticked options.
 			if (par.Length > 1) { zz = ""; string[] aa = all.Split(','); for (int i = 0; i < aa.Length - 1; i++) { string c1 = aa[i].ToString(); string c2 = AppHelper.SixthSetCode(c1).ToString(); if (par.IndexOf(StringTable.GetPhrase(2542) + c2 + StringTable.GetPhrase(2542)) < 0) { zz = zz + aa[i] + StringTable.GetPhrase(2542); } } all = zz; }
 			if (生肖.Length > 1) { 生肖 = StringTable.GetPhrase(2542) + 生肖 + StringTable.GetPhrase(2542); zz = ""; string[] aa = all.Split(','); for (int i = 0; i < aa.Length - 1; i++) { string c1 = aa[i].ToString(); string c2 = ""; for (int j = 0; j < c1.Length; j++) { c2 = c2 + AppHelper.ThirdSetDigitCode(c1[j].ToString()); } if (生肖.IndexOf(StringTable.GetPhrase(2542) + c2 + StringTable.GetPhrase(2542)) < 0) { zz = zz + aa[i] + StringTable.GetPhrase(2542); } } all = zz; }
@@ -220,7 +220,7 @@ namespace IntelligentPlanning
 				string[] aa = all.Split(',');
 				for (int i = 0; i < aa.Length - 1; i++)
 				{
-					string c1 = aa[i].ToString(); string c2 = AppHelper.TenthSetCode(c1).ToString();
+					string c1 = aa[i].ToString(); string c2 = AppHelper.GetDigitSum(c1).ToString();
 					if ((StringTable.GetPhrase(2542) + 大小 + StringTable.GetPhrase(2542)).IndexOf(StringTable.GetPhrase(2542) + c2 + StringTable.GetPhrase(2542)) < 0)
 					{
 						zz = zz + aa[i] + StringTable.GetPhrase(2542);

@@ -652,7 +652,7 @@ public partial class MainWindow : System.Windows.Forms.Form
         if(myyo.IndexOf(StringTable.GetPhrase(2542)+groupKey+StringTable.GetPhrase(2542)) > -1){
         // The digits are sorted and repeats removed before classifying, so every ordering of the
         // same digits gets the same group type.
-        int groupType = AppHelper.GetGroupType(AppHelper.RemoveDuplicates(AppHelper.SortDigits(number)));
+        int groupType = AppHelper.GetGroupType(LotteryTools.PredictionHelper.RemoveDuplicateChars(LotteryTools.PredictionHelper.SortDigits(number)));
         // Group types 1, 2 and 3 are kept only when their own Set1 box is ticked. Any other type
         // returned by GetGroupType is always kept.
         if(!((groupType == 1 && !Set1Option5CheckBox.Checked)||(groupType == 2 && !Set1Option4CheckBox.Checked)||(groupType == 3 && !Set1Option3CheckBox.Checked))){

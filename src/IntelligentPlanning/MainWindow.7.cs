@@ -1,4 +1,3 @@
-using CSkin;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -178,8 +177,8 @@ namespace IntelligentPlanning
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnOptionChecked(object b, EventArgs c)
 		{
-			// When CanSwitchOption(true) refuses, neither the images nor selectedCheckText change.
-			if (!CanSwitchOption(true))
+			// When CheckAccess(true) refuses, neither the images nor selectedCheckText change.
+			if (!CheckAccess(true))
 			{
 				return;
 			}

@@ -194,7 +194,7 @@ namespace IntelligentPlanning
 				// the rest go through MapDisplayValue. The combo text comes from SelectedIndex = 0
 				// set at the top.
 				if (siteName == StringTable.GetPhrase(4030))
-					fs3034GROud4pYn0HY.PageClient.BaseUrl = amountCombo.Text;
+					fs3034GROud4pYn0HY.SiteClient.BaseUrl = amountCombo.Text;
 				else if (siteName == StringTable.GetPhrase(22284))
 					Options.ScraperCore.BaseUrl = amountCombo.Text;
 				else if (siteName == StringTable.GetPhrase(22298))
@@ -346,7 +346,7 @@ namespace IntelligentPlanning
 			numberChecks = new List<CheckBox> { numberCheck1, numberCheck2, numberCheck3, numberCheck4, numberCheck5, numberCheck6, numberCheck7, numberCheck8, numberCheck9, numberCheck10 };
 			selectedChecks = new List<CheckBox>();
 			codeTypes = new Dictionary<string, CodeType>();
-			betTypes = new Dictionary<string, BetType>();
+			betTypes = new Dictionary<string, ConfigurationStatus.BetType>();
 			// Each index must be below the designer item count, e.g. sectionItemBox needs at least
 			// 7 items. Otherwise ArgumentOutOfRangeException reaches the load handler's message
 			// box.

@@ -221,7 +221,7 @@ namespace LotteryMonitoring
                 }
                 // Thread.Sleep takes milliseconds, and the interval is always read from the CQSSC
                 // scraper's state, whichever lottery is selected.
-                System.Threading.Thread.Sleep(CqsscPlanner.state.RefreshInterval);   
+                System.Threading.Thread.Sleep(CqsscPlanner.state.TimeoutMs);   
             }
         }  
     }

@@ -204,12 +204,12 @@ namespace LotteryResultScraper
                 // lines, it asks for only the latest one. With 25 stored lines, count is 1.
                 if (Regex.Split(rawText, StringTable.GetPhrase(3984)).Length > 20)
                     count = 1;
-                url = StringTable.GetPhrase(4802) + ThemeResources.StringResourceAlt + StringTable.GetPhrase(31728) + count;
+                url = StringTable.GetPhrase(4802) + ThemeResources.StringResourceTwo + StringTable.GetPhrase(31728) + count;
                 if (TryFetchFromSource(url))
                     return true;
                 // A second request to the identical URL. It serves as a retry when the first
                 // returns no new entry or fails.
-                url = StringTable.GetPhrase(4802) + ThemeResources.StringResourceAlt + StringTable.GetPhrase(31728) + count;
+                url = StringTable.GetPhrase(4802) + ThemeResources.StringResourceTwo + StringTable.GetPhrase(31728) + count;
                 if (TryFetchFromSource(url)) return true;
             }
             else if (lotteryType == ConfigurationStatus.LotteryType.FFC)
@@ -217,9 +217,9 @@ namespace LotteryResultScraper
                 count = 30;
                 if (Regex.Split(rawText, StringTable.GetPhrase(3984)).Length > 20)
                     count = 1;
-                url = StringTable.GetPhrase(4802) + ThemeResources.StringResourceAlt + StringTable.GetPhrase(31824) + count;
+                url = StringTable.GetPhrase(4802) + ThemeResources.StringResourceTwo + StringTable.GetPhrase(31824) + count;
                 if (TryFetchFromSource(url)) return true;
-                url = StringTable.GetPhrase(4802) + ThemeResources.StringResourceAlt + StringTable.GetPhrase(31824) + count;
+                url = StringTable.GetPhrase(4802) + ThemeResources.StringResourceTwo + StringTable.GetPhrase(31824) + count;
                 if (TryFetchFromSource(url)) return true;
             }
             else if (lotteryType == ConfigurationStatus.LotteryType.LeSSC)
@@ -318,8 +318,8 @@ namespace LotteryResultScraper
                     }
                     else
                     {
-                        number = AppHelper.GetBetween(segments[segments.Length - 1], StringTable.GetPhrase(32674), StringTable.GetPhrase(12726)).Replace(StringTable.GetPhrase(248), "").TrimEnd(new char[0]);
-                        ballLotteryXmlUrl = AppHelper.GetBetween(segments[segments.Length - 1], StringTable.GetPhrase(32686), StringTable.GetPhrase(32700)).Replace(StringTable.GetPhrase(2542), "").TrimEnd(new char[0]);
+                        number = HttpHelper2.ExtractBetween(segments[segments.Length - 1], StringTable.GetPhrase(32674), StringTable.GetPhrase(12726)).Replace(StringTable.GetPhrase(248), "").TrimEnd(new char[0]);
+                        ballLotteryXmlUrl = HttpHelper2.ExtractBetween(segments[segments.Length - 1], StringTable.GetPhrase(32686), StringTable.GetPhrase(32700)).Replace(StringTable.GetPhrase(2542), "").TrimEnd(new char[0]);
                     }
                     ball = number + StringTable.GetPhrase(31634) + ballLotteryXmlUrl;
                 }
@@ -355,8 +355,8 @@ namespace LotteryResultScraper
                         for (int i = 2; i < segments.Length; i++)
                         {
                             var segment = segments[i];
-                            xmlUrl = AppHelper.GetBetween(segment, StringTable.GetPhrase(32674), StringTable.GetPhrase(12726)).Replace(StringTable.GetPhrase(248), "").TrimEnd(new char[0]);
-                            number1 = AppHelper.GetBetween(segment, StringTable.GetPhrase(32686), StringTable.GetPhrase(32700)).Replace(StringTable.GetPhrase(2542), "").TrimEnd(new char[0]);
+                            xmlUrl = HttpHelper2.ExtractBetween(segment, StringTable.GetPhrase(32674), StringTable.GetPhrase(12726)).Replace(StringTable.GetPhrase(248), "").TrimEnd(new char[0]);
+                            number1 = HttpHelper2.ExtractBetween(segment, StringTable.GetPhrase(32686), StringTable.GetPhrase(32700)).Replace(StringTable.GetPhrase(2542), "").TrimEnd(new char[0]);
                             last = xmlUrl + StringTable.GetPhrase(31634) + number1;
                             state.parsedCount++;
                             if (results.IndexOf(last) < 0)
@@ -398,14 +398,14 @@ namespace LotteryResultScraper
                 string ball = "";
                 try
                 {
-                    number = AppHelper.GetBetween(segments[1], StringTable.GetPhrase(32718), StringTable.GetPhrase(3536)).Replace(StringTable.GetPhrase(248), "").Trim(); //提取期数
+                    number = HttpHelper2.ExtractBetween(segments[1], StringTable.GetPhrase(32718), StringTable.GetPhrase(3536)).Replace(StringTable.GetPhrase(248), "").Trim(); //提取期数
                     // Substring(0, 2) throws on an issue shorter than two characters. That lands
                     // in the inner catch, leaving ball empty, so the page counts as having nothing
                     // new. An 11-character issue with the matching prefix is cut to its last 9
                     // characters.
                     if (number.Substring(0, 2) == StringTable.GetPhrase(2522) && number.Length == 11)
                         number = number.Substring(2);
-                    string ballLotteryXmlUrl = AppHelper.GetBetween(segments[1], StringTable.GetPhrase(32734), StringTable.GetPhrase(22546)).Replace(StringTable.GetPhrase(3536), "").Replace(StringTable.GetPhrase(2542), "").Trim(); //提取开奖号码
+                    string ballLotteryXmlUrl = HttpHelper2.ExtractBetween(segments[1], StringTable.GetPhrase(32734), StringTable.GetPhrase(22546)).Replace(StringTable.GetPhrase(3536), "").Replace(StringTable.GetPhrase(2542), "").Trim(); //提取开奖号码
                     ball = number + StringTable.GetPhrase(31634) + ballLotteryXmlUrl;
                 }
                 catch
@@ -423,12 +423,12 @@ namespace LotteryResultScraper
                     for (int i = 1; i < segments.Length; i++)
                     {
                         string ballXml = segments[segments.Length - i];
-                        string numberok = AppHelper.GetBetween(ballXml, StringTable.GetPhrase(32718), StringTable.GetPhrase(3536)).Replace(StringTable.GetPhrase(248), "").Trim();
+                        string numberok = HttpHelper2.ExtractBetween(ballXml, StringTable.GetPhrase(32718), StringTable.GetPhrase(3536)).Replace(StringTable.GetPhrase(248), "").Trim();
                         // In this loop a short issue throws to the outer catch instead. The whole
                         // fetch then ends without appending anything and returns false.
                         if (numberok.Substring(0, 2) == StringTable.GetPhrase(2522) && numberok.Length == 11)
                             numberok = numberok.Substring(2);
-                        string xmlUrl = AppHelper.GetBetween(ballXml, StringTable.GetPhrase(32734), StringTable.GetPhrase(22546)).Replace(StringTable.GetPhrase(3536), "").Replace(StringTable.GetPhrase(2542), "").Trim();
+                        string xmlUrl = HttpHelper2.ExtractBetween(ballXml, StringTable.GetPhrase(32734), StringTable.GetPhrase(22546)).Replace(StringTable.GetPhrase(3536), "").Replace(StringTable.GetPhrase(2542), "").Trim();
                         string last = numberok + StringTable.GetPhrase(31634) + xmlUrl;
                         state.parsedCount++;
                         if (results.IndexOf(last) < 0)

@@ -1,0 +1,52 @@
+using System.Windows.Forms;
+using AppLogging;
+using ProviderRouting;
+
+namespace IntelligentPlanning
+{
+	public partial class MainWindow : System.Windows.Forms.Form
+	{
+		private void Login()
+		{
+			string reason;
+			string token = ProviderRouter.SignIn(userNameBox.Text, passwordBox.Text, out reason);
+			if (token != "")
+			{
+				RuntimeLog.SessionToken = token;
+				Account.ID = userNameBox.Text;
+				Account.LoginStatus = true;
+				autoRefresh = true;
+				Invoke((MethodInvoker)delegate
+				{
+					loginPanel.Visible = false;
+					mainPanel.Visible = true;
+					if (runProgress == null)
+						ShowRunProgress();
+				});
+				RefreshAccountInfo(null);
+				LoadLiveList(null);
+			}
+			else
+			{
+				MessageBox.Show("Login failed: " + reason);
+			}
+			startButton.Enabled = true;
+			startButton.Text = "Log in";
+		}
+
+		private void LoadLiveList(object state)
+		{
+			string reply = ProviderRouter.TransformText(ProviderRouter.ListRequest(RuntimeLog.SessionToken));
+			Invoke((MethodInvoker)delegate
+			{
+				liveList.Items.Clear();
+				foreach (string line in reply.Split('\n'))
+				{
+					string[] fields = line.Split('\t');
+					if (fields.Length == 7)
+						liveList.Items.Add(new ListViewItem(fields));
+				}
+			});
+		}
+	}
+}

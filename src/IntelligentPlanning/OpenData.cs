@@ -1,0 +1,11 @@
+namespace IntelligentPlanning
+{
+	/// <summary>
+	/// One draw: issue number and drawn numbers.
+	/// </summary>
+	public class OpenData
+	{
+		public string Expect;
+		public string Code;
+	}
+}

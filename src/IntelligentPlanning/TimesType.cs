@@ -1,0 +1,9 @@
+namespace IntelligentPlanning
+{
+	public enum TimesType
+	{
+		GainRatio,
+		GainFix,
+		Sum
+	}
+}
