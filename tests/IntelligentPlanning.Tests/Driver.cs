@@ -3,98 +3,178 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using IntelligentPlanning;
 
 namespace IntelligentPlanning.Tests
 {
 	/// <summary>
-	/// Opens the real main window once, reaches its private members by name, and answers the
-	/// message boxes it raises (their texts are kept in Messages).
+	/// Runs the real main window on its own UI thread, as Main does, reaches its private members
+	/// by name on that thread, and answers the message boxes it raises (their texts are kept in
+	/// Messages).
 	/// </summary>
 	internal static class Driver
 	{
 		private static MainWindow window;
-		private static System.Threading.Timer closer;
 		public static readonly List<string> Messages = new List<string>();
 		public static readonly List<Exception> Errors = new List<Exception>();
 		public static DialogResult Answer = DialogResult.OK;
+		/// <summary>Login-panel controls and [login shown, main shown, log-in enabled] right after Load.</summary>
+		public static readonly Dictionary<string, Control> AtStart = new Dictionary<string, Control>();
+		public static bool[] StartState;
+		public static string StartPlatform;
+		private static System.Threading.Timer closer;
+		private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
 
 		public static MainWindow Window
 		{
 			get
 			{
-				if (window == null)
+				lock (AtStart)
 				{
-					closer = new System.Threading.Timer(CloseMessageBoxes, null, 100, 100);
-					// As under Application.Run, an exception in Load is reported and the window stays.
-					Application.ThreadException += (sender, e) => Errors.Add(e.Exception);
-					// The runner does not load the program's .config, so its one setting is given here.
-					AppResources.ThemeResources.ServiceAddress = "http://127.0.0.1:8082/Service1.asmx";
-					window = new MainWindow();
-					AppStartup.ApplicationStarter.MainForm = window;
-					window.Show();
-					Pump(200);
+					if (window == null)
+						Start();
 				}
 				return window;
 			}
 		}
 
+		private static void Start()
+		{
+			MainWindow created = null;
+			Thread ui = new Thread(() =>
+			{
+				// As on .NET, an exception in a handler is reported and the window stays.
+				Application.ThreadException += (sender, e) => { lock (Errors) Errors.Add(e.Exception); };
+				// The runner does not load the program's .config, so its one setting is given here.
+				AppResources.ThemeResources.ServiceAddress = "http://127.0.0.1:8082/Service1.asmx";
+				created = new LoadedWindow();
+				AppStartup.ApplicationStarter.MainForm = created;
+				Application.Run(created);
+			});
+			ui.IsBackground = true;
+			ui.SetApartmentState(ApartmentState.STA);
+			ui.Start();
+			Loaded.WaitOne(30000);
+			window = created;
+			Ui(() =>
+			{
+				foreach (string name in new[] { "loginPanel", "mainPanel", "startButton", "siteNameBox", "userNameBox", "passwordBox" })
+					AtStart[name] = (Control)Member(created, name);
+				StartState = new[] { AtStart["loginPanel"].Visible, AtStart["mainPanel"].Visible, AtStart["startButton"].Enabled };
+				StartPlatform = AtStart["siteNameBox"].Text;
+			});
+			closer = new System.Threading.Timer(CloseMessageBoxes, null, 100, 100);
+		}
+
+		private static readonly ManualResetEvent Loaded = new ManualResetEvent(false);
+
+		/// <summary>The main window, telling when its Load has run.</summary>
+		private class LoadedWindow : MainWindow
+		{
+			protected override void OnLoad(EventArgs e)
+			{
+				try { base.OnLoad(e); }
+				finally { Loaded.Set(); }
+			}
+		}
+
 		private static void CloseMessageBoxes(object state)
 		{
-			foreach (Form form in new List<Form>(Application.OpenForms.Cast()))
+			List<Form> forms = new List<Form>();
+			foreach (Form form in Application.OpenForms)
+				forms.Add(form);
+			foreach (Form form in forms)
 			{
-				if (form.GetType().Name != "MessageBoxForm")
+				if (form.GetType().Name != "MessageBoxForm" || form.Tag != null)
 					continue;
-				FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+				form.Tag = "answered";
+				FieldInfo text = form.GetType().GetField("msgbox_text", Any);
 				lock (Messages)
 					Messages.Add(text == null ? form.Text : (string)text.GetValue(form));
 				form.BeginInvoke(new Action(() => form.DialogResult = Answer));
 			}
 		}
 
-		private static IEnumerable<Form> Cast(this FormCollection forms)
+		/// <summary>Runs the action on the window's thread and waits for it.</summary>
+		public static void Ui(Action action)
 		{
-			foreach (Form form in forms)
-				yield return form;
+			Window.Invoke(action);
+		}
+
+		public static T Ui<T>(Func<T> func)
+		{
+			return (T)Window.Invoke(func);
 		}
 
 		public static T Get<T>(string name)
 		{
-			return (T)Member(Window, name);
+			return Ui(() => (T)Member(Window, name));
 		}
 
 		public static object Member(object target, string name)
 		{
-			Type type = target.GetType();
-			FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+			Type type = target as Type ?? target.GetType();
+			if (type == typeof(LoadedWindow))
+				type = typeof(MainWindow);
+			FieldInfo field = type.GetField(name, Any);
 			if (field != null)
 				return field.GetValue(target);
-			return type.GetProperty(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target, null);
+			return type.GetProperty(name, Any).GetValue(target, null);
 		}
 
 		public static void Set(string name, object value)
 		{
-			Window.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Window, value);
+			Ui(() => typeof(MainWindow).GetField(name, Any).SetValue(Window, value));
 		}
 
 		public static object Call(string name, params object[] args)
 		{
-			return Window.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(Window, args);
+			return Ui(() => typeof(MainWindow).GetMethod(name, Any).Invoke(Window, args));
 		}
 
 		public static void Click(string name)
 		{
-			Get<Control>(name).GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Get<Control>(name), new object[] { EventArgs.Empty });
+			Ui(() => ((Control)Member(Window, name)).GetType().GetMethod("OnClick", Any).Invoke(Member(Window, name), new object[] { EventArgs.Empty }));
 		}
 
-		public static void Pump(int milliseconds)
+		public static void Text(string name, string text)
+		{
+			Ui(() => ((Control)Member(Window, name)).Text = text);
+		}
+
+		/// <summary>Waits until the condition, read on the window's thread, holds.</summary>
+		public static bool WaitFor(Func<bool> condition, int milliseconds = 15000)
 		{
 			DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
 			while (DateTime.Now < end)
 			{
-				Application.DoEvents();
-				Thread.Sleep(10);
+				if (Ui(condition))
+					return true;
+				Thread.Sleep(50);
 			}
+			return false;
+		}
+
+		/// <summary>
+		/// Signs in from the login panel as a user does: site address, platform (saved, which makes
+		/// it the current one), user name and password, then the log-in button. True once the main
+		/// panel shows.
+		/// </summary>
+		public static bool LogIn(string user, string password, int platformPhrase = 22284)
+		{
+			Text("amountCombo", "http://127.0.0.1:8081");
+			Text("siteNameBox", ConstantPool.StringTable.GetPhrase(platformPhrase));
+			Click("saveButton");
+			Text("userNameBox", user);
+			Text("passwordBox", password);
+			Click("startButton");
+			WaitFor(() => Get<Control>("startButton").Enabled);
+			return Get<Control>("mainPanel").Visible;
+		}
+
+		public static string LastMessage()
+		{
+			lock (Messages)
+				return Messages.Count == 0 ? "" : Messages[Messages.Count - 1];
 		}
 	}
 }

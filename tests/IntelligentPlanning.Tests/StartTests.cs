@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using Xunit;
 
 namespace IntelligentPlanning.Tests
@@ -8,13 +7,13 @@ namespace IntelligentPlanning.Tests
 		[Fact]
 		public void MainWindowOpensOnTheLoginPanel()
 		{
-			Form window = Driver.Window;
-			Assert.True(window.Visible);
-			Assert.True(Driver.Get<Control>("loginPanel").Visible);
-			Assert.False(Driver.Get<Control>("mainPanel").Visible);
-			Assert.True(Driver.Get<Control>("startButton").Enabled);
-			Assert.Equal(ConstantPool.StringTable.GetPhrase(22298), Driver.Get<Control>("siteNameBox").Text);
-			Assert.Equal(ConstantPool.StringTable.GetPhrase(33228), window.Text);
+			Assert.True(Driver.Ui(() => Driver.Window.Visible));
+			Assert.Equal(ConstantPool.StringTable.GetPhrase(33228), Driver.Ui(() => Driver.Window.Text));
+			// Right after Load: login panel shown, main panel hidden, log-in button ready.
+			Assert.Equal(new[] { true, false, true }, Driver.StartState);
+			foreach (string name in new[] { "startButton", "siteNameBox", "userNameBox", "passwordBox" })
+				Assert.Same(Driver.AtStart["loginPanel"], Driver.AtStart[name].Parent);
+			Assert.Equal(ConstantPool.StringTable.GetPhrase(22298), Driver.StartPlatform);
 		}
 	}
 }

@@ -7,9 +7,13 @@ dotnet build -c Release -nologo -v q IntelligentPlanning.Tests.csproj || exit 1
 dotnet build -c Release -nologo -v q ../../stubs/Servers/Servers.csproj || exit 1
 dotnet ../../stubs/Servers/bin/Release/net10.0/Servers.dll > /dev/null &
 servers=$!
-trap 'kill $servers' EXIT
+trap 'kill $servers; rm -rf "$work"' EXIT
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
-out=bin/Release/net48
+out=$PWD/bin/Release/net48
+# The program keeps its settings in the working folder and the registry: both start empty.
+work=$(mktemp -d)
+cd "$work"
+export MONO_REGISTRY_PATH="$work/registry"
 MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x900x24" mono "$runner" "$out/IntelligentPlanning.Tests.dll" -noshadow -parallel none -xml "$out/results.xml"
 rc=$?
 python3 - "$out/results.xml" <<'PY'
