@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Xunit;
 
 namespace IntelligentPlanning.Tests
 {
@@ -44,8 +46,12 @@ namespace IntelligentPlanning.Tests
 			{
 				// As on .NET, an exception in a handler is reported and the window stays.
 				Application.ThreadException += (sender, e) => { lock (Errors) Errors.Add(e.Exception); };
+				// The program keeps its INI files beside the working folder: a new one each run.
+				string work = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "work");
+				Directory.CreateDirectory(work);
+				Directory.SetCurrentDirectory(work);
 				// The runner does not load the program's .config, so its one setting is given here.
-				AppResources.ThemeResources.ServiceAddress = "http://127.0.0.1:8082/Service1.asmx";
+				AppResources.ThemeResources.ServiceAddress = (Environment.GetEnvironmentVariable("PLAN_URL") ?? "http://127.0.0.1:8082/") + "Service1.asmx";
 				created = new LoadedWindow();
 				AppStartup.ApplicationStarter.MainForm = created;
 				Application.Run(created);
@@ -161,7 +167,7 @@ namespace IntelligentPlanning.Tests
 		/// </summary>
 		public static bool LogIn(string user, string password, int platformPhrase = 22284)
 		{
-			Text("amountCombo", "http://127.0.0.1:8081");
+			Text("amountCombo", (Environment.GetEnvironmentVariable("PLATFORM_URL") ?? "http://127.0.0.1:8081/").TrimEnd('/'));
 			Text("siteNameBox", ConstantPool.StringTable.GetPhrase(platformPhrase));
 			Click("saveButton");
 			Text("userNameBox", user);
@@ -169,6 +175,13 @@ namespace IntelligentPlanning.Tests
 			Click("startButton");
 			WaitFor(() => Get<Control>("startButton").Enabled);
 			return Get<Control>("mainPanel").Visible;
+		}
+
+		/// <summary>Logs in as alice on the betting platform unless a user is already logged in.</summary>
+		public static void EnsureLoggedIn()
+		{
+			if (!Account.LoginStatus)
+				Assert.True(LogIn("alice", "alice123"));
 		}
 
 		public static string LastMessage()

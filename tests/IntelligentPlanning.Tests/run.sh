@@ -5,7 +5,9 @@ set -u
 cd "$(dirname "$0")"
 dotnet build -c Release -nologo -v q IntelligentPlanning.Tests.csproj || exit 1
 dotnet build -c Release -nologo -v q ../../stubs/Servers/Servers.csproj || exit 1
-dotnet ../../stubs/Servers/bin/Release/net10.0/Servers.dll > /dev/null &
+# Other ports may be given for side-by-side runs: PLATFORM_URL=http://127.0.0.1:N/ PLAN_URL=...
+export PLATFORM_URL=${PLATFORM_URL:-http://127.0.0.1:8081/} PLAN_URL=${PLAN_URL:-http://127.0.0.1:8082/}
+dotnet ../../stubs/Servers/bin/Release/net10.0/Servers.dll "$PLATFORM_URL" "$PLAN_URL" > /dev/null &
 servers=$!
 trap 'kill $servers; rm -rf "$work"' EXIT
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
