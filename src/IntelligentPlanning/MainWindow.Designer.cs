@@ -666,7 +666,7 @@ namespace IntelligentPlanning
 			firstCopyBox = M(three, 10, 585, 1120, 45);
 
 			typeButtonPanel = X<FlowLayoutPanel>(plan, null, 10, 10, 1120, 38);
-			foreach (int id in new int[] { 8700, 8724, 8746, 8766, 8778 })
+			foreach (int id in new int[] { 47414, 8700, 8724, 8746, 8766, 8778 })
 			{
 				CCWin.SkinControl.SkinButton type = A(typeButtonPanel, new CCWin.SkinControl.SkinButton(), Ph(id), 0, 0, 100, 30);
 				type.Name = "type_" + id;
