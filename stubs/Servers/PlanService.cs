@@ -2,7 +2,8 @@
 // SOAP 1.1 calls GetPlanByType, SearchPlan, GetPlanByUser and GetPlanStatus from plans.xml. Each answer is an XML
 // string whose element names are the phrase placeholders the client selects. The client selects them from the
 // document node, so the GetPlanByUser plan is the document element itself; the page and status answers hold several
-// such elements and are wrapped in <Reply>.
+// such elements and are wrapped in <Reply>. Status ids come and go joined by the separator placeholder the client
+// joins them with.
 using System;
 using System.IO;
 using System.Linq;
@@ -13,6 +14,7 @@ using System.Xml.Linq;
 public static class PlanService
 {
 	const int PageSize = 12;
+	const string IdSeparator = "q2542";
 	static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
 	static readonly XNamespace Tns = "http://tempuri.org/";
 	static readonly XElement[] Authors = XElement.Load(Path.Combine(AppContext.BaseDirectory, "plans.xml")).Elements("author").ToArray();
@@ -27,7 +29,7 @@ public static class PlanService
 			"GetPlanByType" => Page(Authors.Where(a => (string)a.Attribute("type") == Arg("type")), int.Parse(Arg("page")), Arg("type")),
 			"SearchPlan" => Page(Authors.Where(a => ((string)a.Attribute("name")).Contains(Arg("key"))), 1, Arg("key")),
 			"GetPlanByUser" => UserPlan(int.Parse(Arg("userId")), Arg("playName")),
-			"GetPlanStatus" => Status(Arg("ids").Split(','), Arg("type")),
+			"GetPlanStatus" => Status(Arg("ids").Split(new[] { IdSeparator }, StringSplitOptions.None), Arg("type")),
 			_ => throw new InvalidOperationException("unknown operation " + op)
 		};
 		XElement envelope = new XElement(Soap + "Envelope", new XAttribute(XNamespace.Xmlns + "soap", Soap),
@@ -64,10 +66,10 @@ public static class PlanService
 		return author == null ? new XElement("Reply") : new XElement("q46862", author.Elements());
 	}
 
-	// Each asked id goes into the active (count 1), pending (count > 1) or other list, comma-separated.
+	// Each asked id goes into the active (count 1), pending (count > 1) or other list.
 	static XElement Status(string[] ids, string type)
 	{
-		string Ids(Func<int, bool> test) => string.Join(",", ids.Where(id => test((int?)Find(id, type)?.Attribute("count") ?? 0)));
+		string Ids(Func<int, bool> test) => string.Join(IdSeparator, ids.Where(id => test((int?)Find(id, type)?.Attribute("count") ?? 0)));
 		return new XElement("Reply", new XElement("q46796", Ids(c => c == 1)), new XElement("q46818", Ids(c => c > 1)), new XElement("q46840", Ids(c => c < 1)));
 	}
 }
