@@ -211,9 +211,9 @@ namespace IntelligentPlanning
 			valueLabel = L(account, "-", 80, 62);
 			L(account, "Type", 10, 87);
 			statusLabel3 = L(account, "-", 80, 87);
-			refreshButton = B(account, "Refresh", 10, 115, null);
+			refreshButton = B(account, "Refresh", 10, 115, (s, e) => { refreshButton.Enabled = false; System.Threading.ThreadPool.QueueUserWorkItem(RefreshAccountInfo, 2); });
 			logoutButton = B(account, "Log out", 100, 115, ConfirmReset);
-			liveList = V(account, 10, 150, 560, 480, "Time", "Issue", "Play", "Content", "Amount", "State", "Member");
+			liveList = V(account, 10, 150, 560, 480, "No.", "Time", "Category", "Play", "Content", "Amount", "Member");
 			helpBrowser = X<WebBrowser>(account, null, 580, 10, 560, 300);
 			newsBrowser = X<WebBrowser>(account, null, 580, 320, 560, 310);
 
