@@ -86,8 +86,7 @@ namespace IntelligentPlanning
 			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(SettingsKey))
 			{
 				userNameBox.Text = (string)key.GetValue("UserName", "");
-				if (rememberCheck.Checked)
-					passwordBox.Text = (string)key.GetValue("Password", "");
+				passwordBox.Text = (string)key.GetValue("Password", "");
 			}
 		}
 

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using AppLogging;
+using Microsoft.Win32;
 using ProviderRouting;
 
 namespace IntelligentPlanning
@@ -16,6 +17,11 @@ namespace IntelligentPlanning
 				Account.ID = userNameBox.Text;
 				Account.LoginStatus = true;
 				autoRefresh = true;
+				using (RegistryKey key = Registry.CurrentUser.CreateSubKey(SettingsKey))
+				{
+					key.SetValue("UserName", userNameBox.Text);
+					key.SetValue("Password", rememberCheck.Checked ? passwordBox.Text : "");
+				}
 				Invoke((MethodInvoker)delegate
 				{
 					loginPanel.Visible = false;
