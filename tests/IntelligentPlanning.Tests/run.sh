@@ -12,11 +12,9 @@ servers=$!
 trap 'kill $servers; rm -rf "$work"' EXIT
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 out=$PWD/bin/Release/net48
-# The program keeps its settings in the working folder and the registry: both start empty.
+# The program's registry settings (under $HOME/.mono) start empty.
 work=$(mktemp -d)
-cd "$work"
-export MONO_REGISTRY_PATH="$work/registry"
-MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x900x24" mono "$runner" "$out/IntelligentPlanning.Tests.dll" -noshadow -parallel none -xml "$out/results.xml"
+HOME="$work" MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x900x24" mono "$runner" "$out/IntelligentPlanning.Tests.dll" -noshadow -parallel none -xml "$out/results.xml"
 rc=$?
 python3 - "$out/results.xml" <<'PY'
 import sys, xml.etree.ElementTree as ET
