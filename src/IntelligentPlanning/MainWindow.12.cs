@@ -68,7 +68,7 @@ namespace IntelligentPlanning
 			ThemeResources.ConfigurationStatus.Lottery.ID = StringTable.GetPhrase(4016);
 			ThemeResources.ConfigurationStatus.Lottery.Name = global::ConfigurationStatus.LotteryType.CQSSC.ToString();
 			currentCode = ThemeResources.ConfigurationStatus.Lottery.ID;
-			OpenDataPath = AppHelper.GetAppDirectory() + StringTable.GetPhrase(33658);
+			OpenDataPath = AppHelper.GetAppDirectory() + StringTable.GetPhrase(33658) + System.IO.Path.DirectorySeparatorChar;
 		}
 
 		private void InitializeView()
@@ -165,6 +165,7 @@ namespace IntelligentPlanning
 		private void StartRun()
 		{
 			watcher = new LotteryWatcher();
+			FormClosing += delegate { watcher.StopAll(); };
 		}
 
 		internal void ThreadStart()
@@ -219,7 +220,8 @@ namespace IntelligentPlanning
 
 		/// <summary>
 		/// The issue after the given one. The last three digits count 001 to 120 a day, as the
-		/// default wrap in AllocateQueueNumber; after 120 a leading yyyyMMdd date moves on a day.
+		/// default wrap in AllocateQueueNumber; after 120 a leading date (yyyyMMdd, or yyMMdd as
+		/// the JSON source cuts it) moves on a day.
 		/// </summary>
 		private static string NextIssue(string issue)
 		{
@@ -227,20 +229,19 @@ namespace IntelligentPlanning
 				return issue;
 			string head = issue.Substring(0, issue.Length - 3);
 			int next = int.Parse(issue.Substring(issue.Length - 3)) + 1;
+			string format = head.Length >= 8 ? "yyyyMMdd" : "yyMMdd";
 			DateTime day;
 			if (next > 120)
 			{
 				next = 1;
-				if (head.Length >= 8 && DateTime.TryParseExact(head.Substring(0, 8), "yyyyMMdd", null, System.Globalization.DateTimeStyles.None, out day))
-					head = day.AddDays(1).ToString("yyyyMMdd") + head.Substring(8);
+				if (head.Length >= 6 && DateTime.TryParseExact(head.Substring(0, format.Length), format, null, System.Globalization.DateTimeStyles.None, out day))
+					head = day.AddDays(1).ToString(format) + head.Substring(format.Length);
 			}
 			return head + next.ToString().PadLeft(3, '0');
 		}
 
 		private void GetLotteryExpectPool(string code, string lotteryName)
 		{
-			if (!codeTypes.ContainsKey(code))
-				codeTypes[code] = new CodeType();
 			lastIssue = DataList.Count > 0 ? DataList[0].Expect.ToString() : lastIssue;
 		}
 
