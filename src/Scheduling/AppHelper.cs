@@ -116,17 +116,16 @@ namespace Scheduling
         public static string GetSizeDigit(string digit) { return int.Parse(digit) >= 5 ? "大" : "小"; }
         public static string GetParityDigit(string digit) { return int.Parse(digit) % 2 == 1 ? "奇" : "偶"; }
         public static string GetPrimeDigit(string digit) { return "12357".Contains(digit) ? "质" : "合"; }
-        /// <summary>Road 0, 1 or 2, the same code as GetRoadDigit (options "00" to "22").</summary>
-        public static string FirstSetDigitCode(string digit) { return GetRoadDigit(digit); }
         /// <summary>Small 0-2, middle 3-6, big 7-9.</summary>
         public static string SecondSetDigitCode(string digit) { int d = int.Parse(digit); return d <= 2 ? "小" : d <= 6 ? "中" : "大"; }
+        /// <summary>Two codes a digit (four options for two digits), here odd or even.</summary>
         public static string ThirdSetDigitCode(string digit) { return GetParityDigit(digit); }
+        /// <summary>Two codes a digit, here prime or composite.</summary>
         public static string FourthSetDigitCode(string digit) { return GetPrimeDigit(digit); }
         public static int GetMaxDigit(string number) { return number.Max() - '0'; }
         public static int GetMinDigit(string number) { return number.Min() - '0'; }
         public static int GetDigitSum(string number) { return number.Sum(c => c - '0'); }
         public static int GetSumTail(string number) { return GetDigitSum(number) % 10; }
-        public static int SixthSetCode(string number) { return GetSumTail(number); }
         /// <summary>Parity of the whole number.</summary>
         public static string EleventhSetCode(string number) { return int.Parse(number) % 2 == 1 ? "奇" : "偶"; }
         public static string PrepareNumber(string number) { return number.Trim(); }
