@@ -142,7 +142,7 @@ namespace IntelligentPlanning
 		private bool CheckSoso(Control box, string caption)
 		{
 			double value;
-			if (double.TryParse(box.Text, out value) && value > 0)
+			if (double.TryParse(box.Text, out value) && value >= 0)
 				return false;
 			AppHelper.Alert(caption + " 输入有误", "");
 			return true;
