@@ -375,7 +375,7 @@ namespace IntelligentPlanning
 			calculateButton = B(times, "Calculate", 710, 41, CalculateTimes_Click);
 			tmh4mjCgMG = D(times, 10, 80, 1120, 550);
 
-			f = G(two, "First digit codes", 10, 10, 280, 95);
+			f = G(two, "0/1/2 road", 10, 10, 280, 95);
 			FirstSetOption1 = C(f, Ph(41578));
 			FirstSetOption2 = C(f, Ph(41588));
 			FirstSetOption3 = C(f, Ph(41598));
@@ -385,7 +385,7 @@ namespace IntelligentPlanning
 			FirstSetOption7 = C(f, Ph(41638));
 			FirstSetOption8 = C(f, Ph(41648));
 			FirstSetOption9 = C(f, Ph(41658));
-			f = G(two, "Second digit", 300, 10, 280, 95);
+			f = G(two, "Small/middle/big", 300, 10, 280, 95);
 			SecondSetOption1 = C(f, Ph(41448));
 			SecondSetOption2 = C(f, Ph(41458));
 			SecondSetOption3 = C(f, Ph(41468));
@@ -395,12 +395,12 @@ namespace IntelligentPlanning
 			SecondSetOption7 = C(f, Ph(41508));
 			SecondSetOption8 = C(f, Ph(41518));
 			SecondSetOption9 = C(f, Ph(41528));
-			f = G(two, "First-digit class", 590, 10, 160, 95);
+			f = G(two, "Odd/even digits", 590, 10, 160, 95);
 			ThirdSetOption1 = C(f, Ph(41438));
 			ThirdSetOption2 = C(f, Ph(41428));
 			ThirdSetOption3 = C(f, Ph(41418));
 			ThirdSetOption4 = C(f, Ph(41408));
-			f = G(two, "Last-digit class", 760, 10, 110, 95);
+			f = G(two, "Prime digits", 760, 10, 110, 95);
 			FourthSetOption1 = C(f, Ph(41568));
 			FourthSetOption2 = C(f, Ph(41558));
 			FourthSetOption3 = C(f, Ph(41548));
@@ -449,7 +449,7 @@ namespace IntelligentPlanning
 			EighthSetOption8 = C(f, Ph(41384));
 			EighthSetOption9 = C(f, Ph(41392));
 			EighthSetOption10 = C(f, Ph(41400));
-			f = G(two, "Exclude digits", 10, 210, 860, 95);
+			f = G(two, "Contains any", 10, 210, 860, 95);
 			NinthSetOption1 = C(f, Ph(3846));
 			NinthSetOption2 = C(f, Ph(4796));
 			NinthSetOption3 = C(f, Ph(13186));
@@ -483,22 +483,22 @@ namespace IntelligentPlanning
 			f = G(two, "Odd/even", 880, 10, 110, 95);
 			EleventhSetOption1 = C(f, Ph(41728));
 			EleventhSetOption2 = C(f, Ph(41738));
-			f = G(two, "Type", 880, 210, 260, 95);
-			TwelfthSetOption1 = C(f, "Class 1");
-			TwelfthSetOption2 = C(f, "Class 2");
+			f = G(two, "00-49/50-99", 880, 210, 260, 95);
+			TwelfthSetOption1 = C(f, "00-49");
+			TwelfthSetOption2 = C(f, "50-99");
 			twoDigitGenerateButton = B(two, "Generate", 10, 415, RunFiltersAndCount);
 			secondCountLabel = L(two, "", 100, 420);
 			copySecondButton = B(two, "Copy", 300, 415, CopySecondBoxText);
 			secondCopyBox = M(two, 10, 445, 1120, 185);
 
-			f = G(three, "Set 1", 10, 10, 270, 95);
+			f = G(three, "Shape", 10, 10, 270, 95);
 			Set1Option1CheckBox = C(f, Ph(42462));
 			Set1Option2CheckBox = C(f, Ph(42452));
-			Set1Option3CheckBox = C(f, "Group 3");
-			Set1Option4CheckBox = C(f, "Group 2");
-			Set1Option5CheckBox = C(f, "Group 1");
+			Set1Option3CheckBox = C(f, "All different");
+			Set1Option4CheckBox = C(f, "Pair");
+			Set1Option5CheckBox = C(f, "Triple");
 			B(f, "All", 0, 0, CheckDefaultOptions, 50); B(f, "Clear", 0, 0, ClearSet1Options, 50);
-			f = G(three, "Set 2", 290, 10, 560, 95);
+			f = G(three, "Contains any", 290, 10, 560, 95);
 			Set2Option1CheckBox = C(f, Ph(3846));
 			Set2Option2CheckBox = C(f, Ph(4796));
 			Set2Option3CheckBox = C(f, Ph(13186));
@@ -510,7 +510,7 @@ namespace IntelligentPlanning
 			Set2Option9CheckBox = C(f, Ph(14216));
 			Set2Option10CheckBox = C(f, Ph(14222));
 			B(f, "All", 0, 0, SelectSet2Options, 50); B(f, "Clear", 0, 0, DeselectSet2Options, 50);
-			f = G(three, "Set 3", 860, 10, 270, 95);
+			f = G(three, "Odd/even", 860, 10, 270, 95);
 			Set3Option1CheckBox = C(f, Ph(42248));
 			Set3Option2CheckBox = C(f, Ph(42272));
 			Set3Option3CheckBox = C(f, Ph(42284));
@@ -520,7 +520,7 @@ namespace IntelligentPlanning
 			Set3Option7CheckBox = C(f, Ph(42320));
 			Set3Option8CheckBox = C(f, Ph(42332));
 			B(f, "All", 0, 0, SelectSet3Options, 50); B(f, "Clear", 0, 0, DeselectSet3Options, 50);
-			f = G(three, "Set 4", 10, 110, 270, 95);
+			f = G(three, "Prime", 10, 110, 270, 95);
 			Set4Option1CheckBox = C(f, Ph(42344));
 			Set4Option2CheckBox = C(f, Ph(42356));
 			Set4Option3CheckBox = C(f, Ph(42368));
@@ -530,7 +530,7 @@ namespace IntelligentPlanning
 			Set4Option7CheckBox = C(f, Ph(42416));
 			Set4Option8CheckBox = C(f, Ph(42428));
 			B(f, "All", 0, 0, SelectSet4Options, 50); B(f, "Clear", 0, 0, DeselectSet4Options, 50);
-			f = G(three, "Set 5", 290, 110, 270, 95);
+			f = G(three, "Big/small", 290, 110, 270, 95);
 			Set5Option1CheckBox = C(f, Ph(42152));
 			Set5Option2CheckBox = C(f, Ph(42176));
 			Set5Option3CheckBox = C(f, Ph(42188));
@@ -540,7 +540,7 @@ namespace IntelligentPlanning
 			Set5Option7CheckBox = C(f, Ph(42224));
 			Set5Option8CheckBox = C(f, Ph(42236));
 			B(f, "All", 0, 0, SelectSet5Options, 50); B(f, "Clear", 0, 0, DeselectSet5Options, 50);
-			f = G(three, "Set 6", 570, 110, 560, 95);
+			f = G(three, "Span", 570, 110, 560, 95);
 			Set6Option1CheckBox = C(f, Ph(41328));
 			Set6Option2CheckBox = C(f, Ph(41336));
 			Set6Option3CheckBox = C(f, Ph(41344));
@@ -552,7 +552,7 @@ namespace IntelligentPlanning
 			Set6Option9CheckBox = C(f, Ph(41392));
 			Set6Option10CheckBox = C(f, Ph(41400));
 			B(f, "All", 0, 0, SelectSet6Options, 50); B(f, "Clear", 0, 0, DeselectSet6Options, 50);
-			f = G(three, "Set 7", 10, 210, 560, 95);
+			f = G(three, "Sum tail", 10, 210, 560, 95);
 			Set7Option1CheckBox = C(f, Ph(41328));
 			Set7Option2CheckBox = C(f, Ph(41336));
 			Set7Option3CheckBox = C(f, Ph(41344));
@@ -564,7 +564,7 @@ namespace IntelligentPlanning
 			Set7Option9CheckBox = C(f, Ph(41392));
 			Set7Option10CheckBox = C(f, Ph(41400));
 			B(f, "All", 0, 0, SelectSet7Options, 50); B(f, "Clear", 0, 0, DeselectSet7Options, 50);
-			f = G(three, "Set 8", 570, 210, 560, 150);
+			f = G(three, "Digit sum", 570, 210, 560, 150);
 			Set8Option1CheckBox = C(f, Ph(41328));
 			Set8Option2CheckBox = C(f, Ph(41336));
 			Set8Option3CheckBox = C(f, Ph(41344));
@@ -594,7 +594,7 @@ namespace IntelligentPlanning
 			Set8Option27CheckBox = C(f, Ph(41808));
 			Set8Option28CheckBox = C(f, Ph(41818));
 			B(f, "All", 0, 0, SelectSet8Options, 50); B(f, "Clear", 0, 0, DeselectSet8Options, 50);
-			f = G(three, "Set 9", 10, 310, 270, 140);
+			f = G(three, "Hundreds", 10, 310, 270, 140);
 			Set9Option1CheckBox = C(f, Ph(41328));
 			Set9Option2CheckBox = C(f, Ph(41336));
 			Set9Option3CheckBox = C(f, Ph(41344));
@@ -606,7 +606,7 @@ namespace IntelligentPlanning
 			Set9Option9CheckBox = C(f, Ph(41392));
 			Set9Option10CheckBox = C(f, Ph(41400));
 			B(f, "All", 0, 0, SelectSet9Options, 50); B(f, "Clear", 0, 0, DeselectSet9Options, 50);
-			f = G(three, "Set 10", 290, 310, 270, 140);
+			f = G(three, "Tens", 290, 310, 270, 140);
 			Set10Option1CheckBox = C(f, Ph(41328));
 			Set10Option2CheckBox = C(f, Ph(41336));
 			Set10Option3CheckBox = C(f, Ph(41344));
@@ -618,7 +618,7 @@ namespace IntelligentPlanning
 			Set10Option9CheckBox = C(f, Ph(41392));
 			Set10Option10CheckBox = C(f, Ph(41400));
 			B(f, "All", 0, 0, SelectSet10Options, 50); B(f, "Clear", 0, 0, DeselectSet10Options, 50);
-			f = G(three, "Set 11", 10, 455, 550, 95);
+			f = G(three, "Units", 10, 455, 550, 95);
 			Set11Option1CheckBox = C(f, Ph(41328));
 			Set11Option2CheckBox = C(f, Ph(41336));
 			Set11Option3CheckBox = C(f, Ph(41344));
@@ -630,7 +630,7 @@ namespace IntelligentPlanning
 			Set11Option9CheckBox = C(f, Ph(41392));
 			Set11Option10CheckBox = C(f, Ph(41400));
 			B(f, "All", 0, 0, SelectSet11Options, 50); B(f, "Clear", 0, 0, DeselectSet11Options, 50);
-			f = G(three, "Set 12", 570, 365, 560, 185);
+			f = G(three, "0/1/2 road", 570, 365, 560, 185);
 			Set12Option1CheckBox = C(f, Ph(41828));
 			Set12Option2CheckBox = C(f, Ph(41840));
 			Set12Option3CheckBox = C(f, Ph(41852));
