@@ -343,6 +343,9 @@ namespace IntelligentPlanning
 			gradeBox = Cb(check, "", 10, 200, 90, Ph(4796), Ph(13186), Ph(8968), Ph(13192), Ph(14198), Ph(14204), Ph(14210), Ph(14216), Ph(14222));
 			sectionBox = Cb(check, "", 105, 200, 90, Ph(2624), Ph(41196), Ph(26188));
 			sectionItemBox = Cb(check, "", 200, 200, 90, Ph(4796), Ph(13186), Ph(8968), Ph(13192), Ph(14198), Ph(14204), Ph(14210), Ph(14216), Ph(14222));
+			// A pick list empties its text when its items are cleared, which the cascade handlers test for.
+			foreach (ComboBox c in new[] { majorBox, minorBox, detailBox, levelBox, gradeBox, sectionBox, sectionItemBox })
+				c.DropDownStyle = ComboBoxStyle.DropDownList;
 			typeBox = Cb(check, "", 295, 200, 85, Nums(1, 5));
 			rangeBox = Cb(check, "", 10, 230, 90, Nums(1, 5));
 			orderBox = Cb(check, "", 105, 230, 90, Nums(1, 5));
