@@ -69,6 +69,9 @@ namespace IntelligentPlanning.Tests
 				StartPlatform = AtStart["siteNameBox"].Text;
 			});
 			closer = new System.Threading.Timer(CloseMessageBoxes, null, 100, 100);
+			// At the end the window is closed as a user closes it, so that its threads stop and
+			// calls still waiting on its thread are answered before the runner unloads.
+			AppDomain.CurrentDomain.DomainUnload += (sender, e) => window.Invoke(new Action(window.Close));
 		}
 
 		private static readonly ManualResetEvent Loaded = new ManualResetEvent(false);

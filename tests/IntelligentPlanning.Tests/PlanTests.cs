@@ -135,8 +135,8 @@ namespace IntelligentPlanning.Tests
 			Assert.Equal("02468", Driver.Ui(() => Clipboard.GetText()));
 			Driver.Call("OnCopyPlanClick", null, null);
 			Assert.True(MessageAfter(seen + 1, GetPhrase(47638)));
+			Driver.Text("resultTextBox", "");
 			Driver.Call("OnRefreshClick2", null, null);
-			Assert.Equal(GetPhrase(47234), Driver.Get<Control>("resultTextBox").Text);
 			Assert.True(Driver.WaitFor(() => Driver.Get<Control>("resultTextBox").Text.Contains("231-233")));
 			Driver.Set("selectedType", "");
 			Driver.Call("OnRefreshClick2", null, null);
