@@ -210,6 +210,8 @@ namespace IntelligentPlanning
 				return;
 			IssueNumber = NextIssue(fresh[0][0]);
 			ShowLetterFrequencies();
+			foreach (string[] draw in fresh)
+				AppLogging.RuntimeLog.Settings[draw[0]] = draw[1];
 			foreach (ConfigurationStatus.BetType bt in betTypes.Values)
 			{
 				if (bt.AutoRun)
@@ -263,10 +265,13 @@ namespace IntelligentPlanning
 				SetEntry(stepIndexes, bt.PlayName, 0);
 				SetEntry(rowIndexes, bt.PlayName, 0);
 			}
+			foreach (Control button in tabButtonsGroup.Controls)
+				button.ForeColor = Color.Black;
+			autoRunButton.Text = StringTable.GetPhrase(44188);
+			autoRunButton.ForeColor = Color.Black;
+			menuBox.Enabled = modeBox.Enabled = multiplierCombo.Enabled = numbersBox.Enabled = stepNumeric.Enabled = true;
 			runningCount = 0;
 			autoRunQueue.Clear();
-			if (watcher != null)
-				watcher.StopAll();
 		}
 
 		private void ShowMessage(string text)
@@ -293,20 +298,21 @@ namespace IntelligentPlanning
 			int misses = 0;
 			foreach (ListViewItem item in historyList2.Items)
 			{
-				if (misses >= fixedOdds || item.SubItems[1].Text.IndexOf(playName) > -1)
+				if (misses >= fixedOdds || LotteryTools.PredictionHelper.MatchesWager(item.SubItems[1].Text, playName, target, 0))
 					break;
 				misses++;
 			}
 			return misses;
 		}
 
+		// A value of -1 moves the counter one step on (a retry, or the next stake of a progression); others set it.
 		private int GetCounter(string key) { return GetEntry(counters, key); }
-		private void SetCounter(string key, int value) { SetEntry(counters, key, value); }
+		private void SetCounter(string key, int value) { SetEntry(counters, key, value == -1 ? GetCounter(key) + 1 : value); }
 		private int GetSecondaryCounter(string key) { return GetEntry(secondaryCounters, key); }
-		private void SetSecondaryCounter(string key, int value) { SetEntry(secondaryCounters, key, value); }
-		private string GetValue(string key) { string v; return values.TryGetValue(key, out v) ? v : null; }
+		private void SetSecondaryCounter(string key, int value) { SetEntry(secondaryCounters, key, value == -1 ? GetSecondaryCounter(key) + 1 : value); }
+		private string GetValue(string key) { string v; return values.TryGetValue(key, out v) ? v : ""; }
 		private void SetValue(string key, string value) { values[key] = value; }
-		private string GetOtherValue(string key) { string v; return otherValues.TryGetValue(key, out v) ? v : null; }
+		private string GetOtherValue(string key) { string v; return otherValues.TryGetValue(key, out v) ? v : ""; }
 		private void SetOtherValue(string key, string value) { otherValues[key] = value; }
 
 		private int GetEntry(Dictionary<string, int> map, string key)
