@@ -1,4 +1,5 @@
 // Stand-in for the MdiTabControl library: a TabControl whose pages host forms.
+using System;
 using System.Collections;
 using System.Windows.Forms;
 
@@ -27,6 +28,8 @@ namespace MdiTabControl
 
 	public class TabControl : System.Windows.Forms.TabControl
 	{
+		private object shownForm;
+
 		public TabControl()
 		{
 			TabPages = new FormPageCollection(this);
@@ -37,6 +40,17 @@ namespace MdiTabControl
 		public object SelectedForm
 		{
 			get { return SelectedTab is TabPage ? ((TabPage)SelectedTab).Form : null; }
+		}
+
+		// Tells each change to another form, as the library does; Mono's TabControl misses it before
+		// its handle exists and when closing the selected page moves the selection, and tells it with no page left.
+		protected override void OnSelectedIndexChanged(EventArgs e)
+		{
+			if (SelectedForm == shownForm)
+				return;
+			shownForm = SelectedForm;
+			if (shownForm != null)
+				base.OnSelectedIndexChanged(e);
 		}
 
 		public class FormPageCollection : IEnumerable
@@ -53,12 +67,14 @@ namespace MdiTabControl
 				TabPage page = new TabPage(form);
 				owner.Controls.Add(page);
 				owner.SelectedTab = page;
+				owner.OnSelectedIndexChanged(EventArgs.Empty);
 				return page;
 			}
 
 			public void Remove(TabPage page)
 			{
 				owner.Controls.Remove(page);
+				owner.OnSelectedIndexChanged(EventArgs.Empty);
 			}
 
 			public IEnumerator GetEnumerator()
