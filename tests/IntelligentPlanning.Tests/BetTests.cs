@@ -244,6 +244,8 @@ namespace IntelligentPlanning.Tests
 		public void UnansweredBetIsRetriedUpToTheLimit()
 		{
 			string target = NewTarget();
+			// No account refresh while the platform is away: an empty balance would start a new login.
+			Driver.Set("autoRefresh", false);
 			Feed();
 			string site = Options.ScraperCore.BaseUrl, lines = "";
 			int before = 0;
@@ -269,6 +271,7 @@ namespace IntelligentPlanning.Tests
 			{
 				Options.ScraperCore.BaseUrl = site;
 				Driver.Ui(() => Driver.Get<CheckBox>("retryCheckBox").Checked = false);
+				Driver.Set("autoRefresh", true);
 			}
 			string[] expected = { Ph(46348) + 1 + Ph(46366), Ph(46348) + 2 + Ph(46366), Ph(46348) + 3 + Ph(46366), Ph(46384) + 3 + Ph(46398) };
 			string[] got = Array.FindAll(lines.Split(new[] { Environment.NewLine }, StringSplitOptions.None), line => line.Contains(Ph(46036)));
