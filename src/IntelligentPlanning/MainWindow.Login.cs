@@ -29,7 +29,7 @@ namespace IntelligentPlanning
 					if (runProgress == null)
 						ShowRunProgress();
 				});
-				RefreshAccountInfo(null);
+				Invoke(new System.Threading.WaitCallback(RefreshAccountInfo), new object[] { null });
 				LoadLiveList(null);
 			}
 			else
