@@ -77,8 +77,6 @@ namespace IntelligentPlanning
 			codeTypes[StringTable.GetPhrase(36856)] = new CodeType();
 			InitTimesViewTable();
 			InitPlanResultTable();
-			loginPanel.Visible = true;
-			mainPanel.Visible = false;
 		}
 
 		private void SetControlInfoByReg1()
