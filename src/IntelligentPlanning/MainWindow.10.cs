@@ -248,9 +248,8 @@ namespace IntelligentPlanning
                         if (!isValid)
                         {
                             ShowMessage(logPrefix + IssueNumber + targetValue + "--------数据错误-----不下注!");
-                            // An invalid list here does not stop the call. The stake stays at the
-                            // bare multiplier and the method carries on.
                             SetSecondaryCounter(targetSeat, 0);
+                            return;
                         }
                         else
                         {

@@ -95,7 +95,6 @@ namespace IntelligentPlanning
 				key.SetValue("Menu", menuBox.Text);
 				key.SetValue("Mode", modeBox.Text);
 				key.SetValue("Multiplier", multiplierCombo.Text);
-				key.SetValue("Target", targetCombo.Text);
 				key.SetValue("Numbers", numbersBox.Text);
 				key.SetValue("Step", stepNumeric.Value.ToString());
 			}
@@ -110,7 +109,6 @@ namespace IntelligentPlanning
 				menuBox.Text = (string)key.GetValue("Menu", menuBox.Text);
 				modeBox.Text = (string)key.GetValue("Mode", modeBox.Text);
 				multiplierCombo.Text = (string)key.GetValue("Multiplier", multiplierCombo.Text);
-				targetCombo.Text = (string)key.GetValue("Target", targetCombo.Text);
 				numbersBox.Text = (string)key.GetValue("Numbers", numbersBox.Text);
 				stepNumeric.Value = decimal.Parse((string)key.GetValue("Step", "1"));
 			}

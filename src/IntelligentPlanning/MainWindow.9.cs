@@ -301,7 +301,7 @@ namespace IntelligentPlanning
 							menuBox.Enabled = false;
 							modeBox.Enabled=false;
 							multiplierCombo.Enabled=false;
-							targetCombo.Enabled=false;
+							numbersBox.Enabled=false;
 							stepNumeric.Enabled =false;
 						}
 					}
@@ -319,12 +319,12 @@ namespace IntelligentPlanning
 			multiplierCombo.Text=StringTable.GetPhrase(7884);
 			menuBox.Text=StringTable.GetPhrase(26826);
 			stepNumeric.Value=1;
-			targetCombo.Text="";
+			numbersBox.Text="";
 			saveButton.Enabled = true;
 			menuBox.Enabled = true;
 			modeBox.Enabled=true;
 			multiplierCombo.Enabled=true;
-			targetCombo.Enabled=true;
+			numbersBox.Enabled=true;
 			stepNumeric.Enabled=true;
 			autoRunButton.Text =StringTable.GetPhrase(44188);
 			autoRunButton.ForeColor=Color.Black;

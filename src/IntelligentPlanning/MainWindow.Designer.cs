@@ -15,10 +15,10 @@ namespace IntelligentPlanning
 		private Ui.Marquee.ScrollingLabel scrollNotice;
 		private WebBrowser noticeBrowser, helpBrowser, newsBrowser;
 		private System.Windows.Forms.Timer clockTimer, refreshTimer;
-		private ComboBox amountCombo, siteNameBox, menuBox, modeBox, multiplierCombo, targetCombo, xiJ45GWrpS, sCl4jJTPd0, Q0VampYXEi, cbPlanFileType;
+		private ComboBox amountCombo, siteNameBox, menuBox, modeBox, multiplierCombo, xiJ45GWrpS, sCl4jJTPd0, Q0VampYXEi, cbPlanFileType;
 		private ComboBox startBox, spanBox, stepBox, cycleCombo, majorBox, minorBox, detailBox, sectionBox, sectionItemBox, levelBox, gradeBox;
 		private ComboBox typeBox, rangeBox, orderBox, filterBox, countBox, multipleCombo, unitCombo, roundsCombo, modeCombo, percentCombo;
-		private TextBox accountBox, lastLoginLabel, userNameBox, passwordBox, numbersBox, stakeBox, limitBox, logBox, resultTextBox, secondCopyBox, firstCopyBox;
+		private TextBox accountBox, lastLoginLabel, userNameBox, passwordBox, numbersBox, stakeBox, limitBox, logBox, resultTextBox, secondCopyBox, firstCopyBox, planSearchBox;
 		private TextBox VnbsvKM2L9, tScBEXjAY8, T79BNsf8KF, NosBxsi29l, K4OBSoC7c3, Bws4VpFjoD;
 		private TextBox outputBox, BScausg8uk, inputBoxOne, inputBoxTwo, baseBox, prefixBox, codeBox, altCodeBox, noteBox;
 		private CheckBox rememberCheck, autoLoginCheck, defaultBetCheckBox, retryCheckBox;
@@ -37,7 +37,7 @@ namespace IntelligentPlanning
 		private CheckBox optionCheck1, optionCheck2, optionCheck3, optionCheck4, optionCheck5;
 		private CheckBox numberCheck1, numberCheck2, numberCheck3, numberCheck4, numberCheck5, numberCheck6, numberCheck7, numberCheck8, numberCheck9, numberCheck10;
 		private Button startButton, refreshButton, autoRunButton, saveButton, logoutButton, stopButton, closeTabButton, exportButton, calculateButton;
-		private Button twoDigitGenerateButton, threeDigitGenerateButton, resetSetsButton, copyFirstButton, copySecondButton, planRefreshButton, copyLastValueButton, copyPlanButton;
+		private Button twoDigitGenerateButton, threeDigitGenerateButton, resetSetsButton, copyFirstButton, copySecondButton, planRefreshButton, copyLastValueButton, copyPlanButton, planSearchButton;
 		private LinkLabel firstPageLink, previousPageLink, nextPageLink, lastPageLink, versionLink, helpLink, supportLink;
 		private RadioButton zfpBYFfq6K, HFQB8myDPb, F8uBb8iUj5;
 		private NumericUpDown stepNumeric;
@@ -228,8 +228,6 @@ namespace IntelligentPlanning
 			modeBox = Cb(bet, "", 270, 118, 150, Ph(26838), Ph(45390), Ph(44830), "指定数字", "间隔数字", "参考规则");
 			L(bet, "Prize", 430, 122);
 			multiplierCombo = Cb(bet, "", 480, 118, 100, Ph(7884), Ph(7894), Ph(7900), Ph(7878));
-			L(bet, "Target", 590, 122);
-			targetCombo = Cb(bet, "", 640, 118, 120, "单球1", "单球2", "单球3", "单球4");
 			L(bet, "Times", 10, 152);
 			stepNumeric = X<NumericUpDown>(bet, null, 60, 148, 80);
 			stepNumeric.Minimum = 1;
@@ -682,6 +680,8 @@ namespace IntelligentPlanning
 			nextPageLink = K(plan, "Next", 560, 55);
 			lastPageLink = K(plan, "Last", 620, 55);
 			updateTimeLabel = L(plan, "", 700, 55);
+			planSearchBox = Tb(plan, 900, 52, 140);
+			planSearchButton = B(plan, "Search", 1050, 50, OnPlanSearchClick);
 			resultsTable = X<TableLayoutPanel>(plan, null, 10, 80, 560, 200);
 			resultsTable.ColumnCount = 4;
 			resultsTable.AutoScroll = true;

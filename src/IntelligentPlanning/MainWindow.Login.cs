@@ -43,16 +43,23 @@ namespace IntelligentPlanning
 		private void LoadLiveList(object state)
 		{
 			string reply = ProviderRouter.TransformText(ProviderRouter.ListRequest(RuntimeLog.SessionToken));
-			Invoke((MethodInvoker)delegate
+			// A window closed while the list was fetched has nowhere to show it.
+			try
 			{
-				liveList.Items.Clear();
-				foreach (string line in reply.Split('\n'))
+				Invoke((MethodInvoker)delegate
 				{
-					string[] fields = line.Split('\t');
-					if (fields.Length == 7)
-						liveList.Items.Add(new ListViewItem(fields));
-				}
-			});
+					liveList.Items.Clear();
+					foreach (string line in reply.Split('\n'))
+					{
+						string[] fields = line.Split('\t');
+						if (fields.Length == 7)
+							liveList.Items.Add(new ListViewItem(fields));
+					}
+				});
+			}
+			catch (System.InvalidOperationException) when (!IsHandleCreated)
+			{
+			}
 		}
 	}
 }

@@ -6,6 +6,12 @@ namespace IntelligentPlanning
 {
 	public partial class MainWindow : Form
 	{
+		// The plan page's search sends the box's text; the answer comes to OnSearchPlanCompleted.
+		private void OnPlanSearchClick(object sender, EventArgs e)
+		{
+			searchPlanService.SearchPlanAsync(planSearchBox.Text);
+		}
+
 		// A search answers in the same page format as GetPlanByType, so its authors become tiles.
 		private void OnSearchPlanCompleted(object sender, SearchPlanCompletedEventArgs e)
 		{

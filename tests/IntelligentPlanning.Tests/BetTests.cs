@@ -149,6 +149,12 @@ namespace IntelligentPlanning.Tests
 			Assert.True(bt.AutoRun);
 			Assert.Equal(new object[] { Ph(26826), "间隔数字", "2", 1 }, new object[] { bt.PlayMode, bt.BetCate, bt.GS, bt.BetNum });
 			Assert.Equal(Ph(44172), Driver.Get<Button>("autoRunButton").Text);
+			// Another tab's numbers are its own and can be typed; the running tab's stay locked.
+			Func<object[]> numbers = () => Driver.Ui(() => new object[] { Driver.Get<TextBox>("numbersBox").Text, Driver.Get<TextBox>("numbersBox").Enabled });
+			OpenTab(8724);
+			Assert.Equal(new object[] { "", true }, numbers());
+			OpenTab(8766);
+			Assert.Equal(new object[] { "2", false }, numbers());
 			Driver.Call("SetSecondaryCounter", Ph(8766), 2);
 			Driver.Click("autoRunButton");
 			Assert.False(bt.AutoRun);
@@ -205,15 +211,14 @@ namespace IntelligentPlanning.Tests
 		}
 
 		[Theory]
-		[InlineData("指定数字", false)]
-		[InlineData("间隔数字", true)]
-		public void NumberListThatIsNotNumbers(string rule, bool betsTheMultiplier)
+		[InlineData("指定数字")]
+		[InlineData("间隔数字")]
+		public void NumberListThatIsNotNumbersPlacesNoBet(string rule)
 		{
 			string target = NewTarget();
 			Feed();
 			string lines = Bet(Ph(26826), rule, "2,x", target, 3);
-			Assert.Contains("数据错误", lines);
-			Assert.Equal(betsTheMultiplier, lines.Contains(Placed(target, 3)));
+			Assert.True(lines.Contains("数据错误") && !lines.Contains(Ph(46036)), lines);
 		}
 
 		[Theory]

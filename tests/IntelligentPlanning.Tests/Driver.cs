@@ -89,8 +89,13 @@ namespace IntelligentPlanning.Tests
 		private static void CloseMessageBoxes(object state)
 		{
 			List<Form> forms = new List<Form>();
-			foreach (Form form in Application.OpenForms)
-				forms.Add(form);
+			// The window's thread may open or close a form meanwhile: the next tick looks again.
+			try
+			{
+				foreach (Form form in Application.OpenForms)
+					forms.Add(form);
+			}
+			catch (InvalidOperationException) { return; }
 			foreach (Form form in forms)
 			{
 				if (form.GetType().Name != "MessageBoxForm" || form.Tag != null)

@@ -164,14 +164,30 @@ namespace IntelligentPlanning.Tests
 		}
 
 		[Fact]
-		public void SearchAnswerGoesToThePageView()
+		public void SearchButtonAsksThePlanServiceAndTheAnswerGoesToThePageView()
 		{
 			List<string> answers = Listen("searchPlanService", "SearchPlanCompleted");
 			int seen = Driver.Messages.Count;
-			Driver.Ui(() => Driver.Get<Service1>("searchPlanService").SearchPlanAsync("风"));
+			Driver.Text("planSearchBox", "风");
+			Driver.Click("planSearchButton");
 			Assert.True(Driver.WaitFor(() => answers.Count == 1));
 			Assert.Contains("晨风", answers[0]);
 			Assert.True(MessageAfter(seen, "搜索计划失败"));
+		}
+
+		[Fact]
+		public void PlanRequestGoesToTheServiceAddressAsItStands()
+		{
+			List<string> answers = Listen("searchPlanService", "SearchPlanCompleted");
+			string address = AppResources.ThemeResources.ServiceAddress;
+			AppResources.ThemeResources.ServiceAddress = "http://127.0.0.1:1/Service1.asmx";
+			try
+			{
+				Driver.Click("planSearchButton");
+				Assert.True(Driver.WaitFor(() => answers.Count == 1));
+			}
+			finally { AppResources.ThemeResources.ServiceAddress = address; }
+			Assert.Null(answers[0]);
 		}
 
 		[Fact]

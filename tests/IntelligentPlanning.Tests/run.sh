@@ -10,12 +10,8 @@ export PLATFORM_URL=${PLATFORM_URL:-http://127.0.0.1:8081/} PLAN_URL=${PLAN_URL:
 dotnet ../../stubs/Servers/bin/Release/net10.0/Servers.dll "$PLATFORM_URL" "$PLAN_URL" > /dev/null &
 servers=$!
 trap 'kill $servers; rm -rf "$work"' EXIT
-# The runner is copied beside a temporary config that, as src/App.config does for the program,
-# keeps Mono from ending the process on an exception in a worker thread.
 work=$(mktemp -d)
-cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* "$work/"
-runner="$work/xunit.console.exe"
-sed -i 's|<runtime>|<runtime><legacyUnhandledExceptionPolicy enabled="1"/>|' "$runner.config"
+runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
 out=$PWD/bin/Release/net48
 rm -f "$out/results.xml"
 # The program's registry settings (under $HOME/.mono) start empty.

@@ -1,5 +1,6 @@
 // Web-reference proxy for the plan web service (Service1.asmx), in the shape wsdl.exe generates;
-// only the operations the program uses. The address comes from the ServiceAddress setting.
+// only the operations the program uses. The address comes from the ServiceAddress setting as it
+// stands when a request is sent.
 namespace IntelligentPlanning.WebReference
 {
 	using System;
@@ -21,6 +22,11 @@ namespace IntelligentPlanning.WebReference
 		public Service1()
 		{
 			this.Url = AppResources.ThemeResources.ServiceAddress;
+		}
+
+		protected override System.Net.WebRequest GetWebRequest(Uri uri)
+		{
+			return base.GetWebRequest(new Uri(AppResources.ThemeResources.ServiceAddress));
 		}
 
 		public event GetPlanStatusCompletedEventHandler GetPlanStatusCompleted;
