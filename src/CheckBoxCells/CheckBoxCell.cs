@@ -69,7 +69,8 @@ namespace CheckBoxCells
             // The base check box painting is skipped, so background, selection colour and border
             // are all drawn here by hand.
             Color bkcolor = this.DataGridView.SelectedCells.Contains(this) ? cellStyle.SelectionBackColor : cellStyle.BackColor;
-            graphics.FillRectangle(new SolidBrush(bkcolor), cellBounds.X, cellBounds.Y, cellBounds.Width, cellBounds.Height);
+            using (SolidBrush brush = new SolidBrush(bkcolor))
+                graphics.FillRectangle(brush, cellBounds.X, cellBounds.Y, cellBounds.Width, cellBounds.Height);
             base.PaintBorder(graphics, clipBounds, cellBounds, cellStyle, advancedBorderStyle);
 
             //redraw our cell

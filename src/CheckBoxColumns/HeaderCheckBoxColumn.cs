@@ -90,7 +90,8 @@ namespace CheckBoxColumns
                 //获取选中的单元格数量
                 int count = CountCheckedRows();
                 //如果选中的单元格数量等于行数
-                if (count == DataGridView.Rows.Count)
+                // The row for new records, when the grid shows one, is not counted.
+                if (count == DataGridView.Rows.Count - (DataGridView.NewRowIndex > -1 ? 1 : 0))
                     //复选框的状态改成全选
                     GetHeaderCell().CheckState = CheckState.Checked;
                     //如果选中单元格的数量等于0
@@ -118,9 +119,9 @@ namespace CheckBoxColumns
         /// <returns>有多少个选框被选择</returns>
         public int CountCheckedRows()
         {
-            // OnCellCheckChanged compares this count with Rows.Count. With 5 rows, 5 gives
-            // Checked, 0 gives Unchecked and 2 gives Indeterminate. With no rows, 0 equals 0, so
-            // the header becomes Checked.
+            // OnCellCheckChanged compares this count with the rows other than the row for new
+            // records. With 5 rows, 5 gives Checked, 0 gives Unchecked and 2 gives Indeterminate.
+            // With no rows, 0 equals 0, so the header becomes Checked.
             int count = 0;
             foreach (DataGridViewRow row in DataGridView.Rows)
             {

@@ -244,7 +244,10 @@ namespace DataGridExtensions
 
             components = null;
 
+            // As with a container: double-buffered, and ready for BuildColumns.
             InitializeComponent();
+            ApplyDoubleBuffering();
+            columnsReady = true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -333,8 +336,10 @@ namespace DataGridExtensions
                         // The top half holds the group band and the bottom half holds the column's
                         // own text. They are divided by a grid-coloured line at the vertical
                         // midpoint.
-                        g.FillRectangle(new SolidBrush(headerBandBackColor), left, top, right - left, (bottom - top) / 2);
-                        g.DrawLine(new Pen(GridColor), left, (top + bottom) / 2, right, (top + bottom) / 2);
+                        using (SolidBrush band = new SolidBrush(headerBandBackColor))
+                            g.FillRectangle(band, left, top, right - left, (bottom - top) / 2);
+                        using (Pen line = new Pen(GridColor))
+                            g.DrawLine(line, left, (top + bottom) / 2, right, (top + bottom) / 2);
 
                         StringFormat sf = new StringFormat();
                         sf.Alignment = StringAlignment.Center;
@@ -354,6 +359,7 @@ namespace DataGridExtensions
                         if (right < 0) right = Width;
 
                         g.DrawString(mergedHeaders[e.ColumnIndex].HeaderText, e.CellStyle.Font, Brushes.Black, new Rectangle(left, top, right - left, (bottom - top) / 2), sf);
+                        sf.Dispose();
 
                         e.Handled = true;
                     }
@@ -470,6 +476,8 @@ namespace DataGridExtensions
                 }
 
                 numericSortColumns = numericColumns;
+                // A second build replaces the handlers of the first rather than adding to them.
+                SortCompare -= new DataGridViewSortCompareEventHandler(OnSortCompare);
                 if (numericSortColumns != null) SortCompare += new DataGridViewSortCompareEventHandler(OnSortCompare);
 
                 if (allowRowDrag) EnableRowDragging();
@@ -804,6 +812,13 @@ namespace DataGridExtensions
                 // Drag reordering works on one whole row, so single full-row selection is forced.
                 MultiSelect = false;
                 SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+                // Removed first, so that enabling twice subscribes each handler once.
+                this.MouseDown -= new MouseEventHandler(OnDragMouseDown);
+                this.MouseUp -= new MouseEventHandler(OnDragMouseUp);
+                this.MouseMove -= new MouseEventHandler(OnDragMouseMove);
+                this.DragDrop -= new DragEventHandler(OnRowDragDrop);
+                this.DragOver -= new DragEventHandler(OnRowDragOver);
+                RowPostPaint -= new DataGridViewRowPostPaintEventHandler(OnDragRowPostPaint);
                 this.MouseDown += new MouseEventHandler(OnDragMouseDown);
                 this.MouseUp += new MouseEventHandler(OnDragMouseUp);
                 this.MouseMove += new MouseEventHandler(OnDragMouseMove);
@@ -979,6 +994,7 @@ namespace DataGridExtensions
                     // of 20, so a 3 px line fills 20 to 23.
                     e.Graphics.FillRectangle(b, e.RowBounds.X, e.RowBounds.Y + padding, e.RowBounds.Width, dragLineHeight);
                 }
+                b.Dispose();
             }
             catch { }
         }
@@ -1029,12 +1045,17 @@ namespace DataGridExtensions
                 {
                     foreach (DataGridViewColumn dgvc in Columns)
                     {
+                        // Columns bound by an earlier build keep their table columns.
+                        if (dgvc.Index < BoundDataTable.Columns.Count)
+                            continue;
                         if (dgvc is DataGridViewCheckBoxColumn)
                             BoundDataTable.Columns.Add("", typeof(bool));
                         else if (dgvc is DataGridViewTextBoxColumn)
                             BoundDataTable.Columns.Add(dgvc.HeaderText, typeof(string));
                     }
 
+                    CellValueNeeded -= new DataGridViewCellValueEventHandler(OnTableCellValueNeeded);
+                    CellValuePushed -= new DataGridViewCellValueEventHandler(OnTableCellValuePushed);
                     CellValueNeeded += new DataGridViewCellValueEventHandler(OnTableCellValueNeeded);
                     CellValuePushed += new DataGridViewCellValueEventHandler(OnTableCellValuePushed);
                 }

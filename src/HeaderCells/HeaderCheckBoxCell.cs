@@ -220,8 +220,9 @@ namespace HeaderCells
         //检查鼠标位置是否在复选框属性所在的位置
         private bool isSubHeaderCellLocation(Point loaction)
         {
-            // Uses the rectangle from the last paint, so hits follow what was actually drawn.
-            return subHeaderCellRect.Contains(loaction);
+            // Uses the rectangle from the last paint, so hits follow what was actually drawn. A
+            // hidden box is never hit.
+            return ShowCheckBox && subHeaderCellRect.Contains(loaction);
         }
     }
 }
