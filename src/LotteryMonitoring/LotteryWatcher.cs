@@ -94,10 +94,11 @@ namespace LotteryMonitoring
         }
 
         /// <summary>
-        /// Aborts every tracked thread, the worker and the monitor.
+        /// Asks the monitor loop to end and aborts every tracked thread, the worker and the monitor.
         /// </summary>
         public void StopAll()
         {
+            StopRequested = true;
             int index  ;
             for (index=0; index < stopFlags.Count; index++)
             {
@@ -180,9 +181,12 @@ namespace LotteryMonitoring
             }
             catch
             { 
+                // A failed refresh is no success, and the progress bar it showed ends.
+                result = false;
+                try { ApplicationStarter.MainForm.Invoke(new ThreadEndHandler(ApplicationStarter.MainForm.ThreadEnd)); }
+                catch { }
             } 
 
-            // If an exception was swallowed, this returns whatever result held at that point.
             return result;
         }
  

@@ -424,8 +424,10 @@ namespace LotteryResultScraper
                     {
                         string ballXml = segments[segments.Length - i];
                         string numberok = HttpHelper2.ExtractBetween(ballXml, StringTable.GetPhrase(32718), StringTable.GetPhrase(3536)).Replace(StringTable.GetPhrase(248), "").Trim();
-                        // In this loop a short issue throws to the outer catch instead. The whole
-                        // fetch then ends without appending anything and returns false.
+                        // A segment with no issue (or a one-character one), such as the page's
+                        // tail, is no entry and is passed over.
+                        if (numberok.Length < 2)
+                            continue;
                         if (numberok.Substring(0, 2) == StringTable.GetPhrase(2522) && numberok.Length == 11)
                             numberok = numberok.Substring(2);
                         string xmlUrl = HttpHelper2.ExtractBetween(ballXml, StringTable.GetPhrase(32734), StringTable.GetPhrase(22546)).Replace(StringTable.GetPhrase(3536), "").Replace(StringTable.GetPhrase(2542), "").Trim();

@@ -379,7 +379,7 @@ namespace LotteryTools
                         if (e.IndexOf(ConstantPool.StringTable.GetPhrase(2960)) > -1)
                         {
 
-                            if (dingweiList[3].IndexOf(z) > -1 && dingweiList[1].IndexOf(q) > -1 && dingweiList[2].IndexOf(y) > -1)
+                            if (dingweiList[0].IndexOf(q) > -1 && dingweiList[1].IndexOf(y) > -1 && dingweiList[2].IndexOf(z) > -1)
                             {
                                 isok = true;
                             }
@@ -717,7 +717,8 @@ namespace LotteryTools
                 {
                     string line = b[i];
                     string[] liness = Regex.Split(line, ConstantPool.StringTable.GetPhrase(3248));
-                    if (liness.Length > 5)
+                    // A row is read only when it holds all eight pieces, up to liness[7].
+                    if (liness.Length > 7)
                     {
                         string qiHaoContent = WebProbe.HttpHelper2.ExtractBetween(liness[2], ConstantPool.StringTable.GetPhrase(3258), ConstantPool.StringTable.GetPhrase(3278)).Trim();
                         qiHaoContent = NormalizeCode(qiHaoContent);

@@ -74,7 +74,7 @@ namespace WebProbe
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static string ExtractBetween(string text, string startMarker, string endMarker)
         {
-            if (text.IndexOf(startMarker) < 1 || text.IndexOf(endMarker) < 1)
+            if (text.IndexOf(startMarker) < 0 || text.IndexOf(endMarker) < 0)
             {
                 return "";
             }

@@ -210,6 +210,16 @@ namespace IntelligentPlanning.Tests
 			}
 		}
 
+		[Fact]
+		public void PositionWagerOnTheMiddleThreeReadsOneSegmentEach()
+		{
+			string play = Ph(2906) + Ph(2960);
+			int messages = Driver.Messages.Count;
+			Assert.True(Driver.Ui(() => LotteryTools.PredictionHelper.MatchesWager("1,2,3,4,5", "2*3*4" + Ph(2914), play, 0)));
+			Assert.False(Driver.Ui(() => LotteryTools.PredictionHelper.MatchesWager("1,2,3,4,5", "2*4*4" + Ph(2914), play, 0)));
+			Assert.Equal(messages, Driver.Messages.Count);
+		}
+
 		[Theory]
 		[InlineData("指定数字")]
 		[InlineData("间隔数字")]

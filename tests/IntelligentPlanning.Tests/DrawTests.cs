@@ -94,6 +94,13 @@ namespace IntelligentPlanning.Tests
 			Assert.Equal("240101120", Driver.Get<string>("IssueNumber"));
 		}
 
+		[Fact]
+		public void TextBetweenMarkersIsFoundWithAMarkerAtTheStart()
+		{
+			Assert.Equal("x", WebProbe.HttpHelper2.ExtractBetween("[x]b", "[", "]"));
+			Assert.Equal("x", WebProbe.HttpHelper2.ExtractBetween("]a[x]b", "[", "]"));
+		}
+
 		[Theory]
 		[InlineData("240101119", "240101120")]
 		[InlineData("240131120", "240201001")]
