@@ -60,7 +60,7 @@ namespace IntelligentPlanning
 
                 if (detailRule == "指定数字")
                 {
-                    string[] parts = ruleOdds.Split(',');
+                    string[] parts = ruleOdds.Replace("，", ",").Split(',');
                     int num = 0;
                     bool isValid = true;
                     
@@ -232,7 +232,7 @@ namespace IntelligentPlanning
                     // An empty list skips this progression, so the stake remains the multiplier.
                     if (ruleOdds != "")
                     {
-                        string[] parts = ruleOdds.Split(',');
+                        string[] parts = ruleOdds.Replace("，", ",").Split(',');
                         int num = 0;
                         bool isValid = true;
 
@@ -299,6 +299,7 @@ namespace IntelligentPlanning
                                 else if (AppLogging.RuntimeLog.DefaultTitle == ConstantPool.StringTable.GetPhrase(22326))
                                 {
                                     currentLast3 = Int32.Parse(prefix) + 1;
+                                    qishuLast3 = Int32.Parse(IssueNumber);
                                 }
                                 else
                                 {
@@ -463,6 +464,7 @@ namespace IntelligentPlanning
                         else if (AppLogging.RuntimeLog.DefaultTitle == ConstantPool.StringTable.GetPhrase(22326))
                         {
                             currentLast3 = Int32.Parse(prefix) + 1;
+                            qishuLast3 = Int32.Parse(IssueNumber);
                         }
                         else
                         {
@@ -661,7 +663,7 @@ namespace IntelligentPlanning
 
                                 string configSetup = ControlTextExtraction.ControlValueExtractor.ReadIniValue(targetValue, ruleType, "玩法设置");
 
-                                if (configSetup.IndexOf("女郎字母参考") > 0)
+                                if (configSetup.IndexOf("女郎字母参考") > -1)
                                 {
                                     if (targetValue.IndexOf("字母单点2") > -1) addressIndex = 3;
                                     if (targetValue.IndexOf(ConstantPool.StringTable.GetPhrase(2944)) > -1) addressIndex = 0;
@@ -669,7 +671,7 @@ namespace IntelligentPlanning
                                     if (targetValue.IndexOf(ConstantPool.StringTable.GetPhrase(2952)) > -1) addressIndex = 0;
                                     if (targetValue.IndexOf(ConstantPool.StringTable.GetPhrase(2960)) > -1) addressIndex = 1;
                                 }
-                                else if (configSetup.IndexOf("生肖野生参考") > 0)
+                                else if (configSetup.IndexOf("生肖野生参考") > -1)
                                 {
                                     if (targetValue.IndexOf("字母龙虎") > -1) addressIndex = 4;
                                     if (targetValue.IndexOf(ConstantPool.StringTable.GetPhrase(2952)) > -1) addressIndex = 2;

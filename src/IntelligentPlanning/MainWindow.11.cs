@@ -346,7 +346,8 @@ namespace IntelligentPlanning
                 // Pinned tiles that turn active are collected here and re-inserted afterwards at
                 // the first cell.
                 moved=new List<CCWin.SkinControl.SkinButton>();
-                foreach(object control in this.pinnedTable.Controls)
+                // A copy is walked, since tiles that turn active are removed from the table.
+                foreach(object control in new System.Collections.ArrayList(this.pinnedTable.Controls))
                 {
                     tile=(CCWin.SkinControl.SkinButton)control;
                     string tileName=tile.Name;
@@ -407,11 +408,12 @@ namespace IntelligentPlanning
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnRefreshTick(object sender , System.EventArgs args){
             this.tickCount++;
-            // Every 15th tick queues one status request on the thread pool. The counter is then
-            // reset so the cycle repeats.
+            // Every 15th tick sends one status request. It reads the tiles here, on the window's
+            // thread, and its answer comes back on this thread too. The counter is then reset so
+            // the cycle repeats.
             if(this.tickCount==15)
             {
-                System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(this.RequestPlanStatus),4);
+                this.RequestPlanStatus(4);
                 this.tickCount=0;
             }
         }
@@ -478,6 +480,7 @@ namespace IntelligentPlanning
             {
                 this.resultsTable.Controls.Clear();
                 this.statusLabel2.Text=ConstantPool.StringTable.GetPhrase( 47004 );
+                this.statusLabel2.Visible=true;
             }
             else
             {
@@ -486,6 +489,9 @@ namespace IntelligentPlanning
                 this.cellCount=0;
                 this.rowIndex=0;
                 this.columnIndex=0;
+                // One generator for the page: generators made in the same instant give the same
+                // name to every title they replace.
+                System.Random random=new System.Random();
                 for(int i=0;
                 i<items.Count;
                 i++)
@@ -496,7 +502,6 @@ namespace IntelligentPlanning
                     // instead.
                     if(System.Text.RegularExpressions.Regex.Match(title,ConstantPool.StringTable.GetPhrase( 47040 )).Success)
                     {
-                        System.Random random=new System.Random();
                         int index=random.Next(0,this.randomNames.Length);
                         title=this.randomNames[index];
                     }

@@ -602,6 +602,7 @@ namespace IntelligentPlanning
           Plan plan = ct.PlanViewList[e.RowIndex];
           FrmViewPlanRow fr = new FrmViewPlanRow(plan);
           fr.ShowDialog();
+          fr.Dispose();
       }
 
         [MethodImpl(MethodImplOptions.NoInlining)]   //防止内联

@@ -140,8 +140,8 @@ namespace IntelligentPlanning
 				}
 			}
 			// Example: 3 successes out of 4 steps gives 75. Convert.ToInt32 rounds half to even,
-			// so 2 of 3 (66.67) gives 67.
-			int iRate = System.Convert.ToInt32( double.Parse( "" + iSuccessCount ) / double.Parse( "" + iTotalCount ) * 100 );
+			// so 2 of 3 (66.67) gives 67. With no step placed at all the rate is 0.
+			int iRate = iTotalCount == 0 ? 0 : System.Convert.ToInt32( double.Parse( "" + iSuccessCount ) / double.Parse( "" + iTotalCount ) * 100 );
 			szContent = szContent + StringTable.GetPhrase( 41042 ) + iTotalCount + StringTable.GetPhrase( 41058 ) + iSuccessCount + StringTable.GetPhrase( 41072 ) + ( iTotalCount - iSuccessCount ) + StringTable.GetPhrase( 41084 ) + iRate + StringTable.GetPhrase( 41102 );
 			BScausg8uk.Text = szContent;
 			BScausg8uk.Focus();

@@ -171,7 +171,7 @@ namespace IntelligentPlanning
 			// Drops numbers whose sum tail is among the ticked options.
 			if (par.Length > 1) { zz = ""; string[] aa = all.Split(','); for (int i = 0; i < aa.Length - 1; i++) { string c1 = aa[i].ToString(); string c2 = AppHelper.GetSumTail(c1).ToString(); if (par.IndexOf(StringTable.GetPhrase(2542) + c2 + StringTable.GetPhrase(2542)) < 0) { zz = zz + aa[i] + StringTable.GetPhrase(2542); } } all = zz; }
 			if (生肖.Length > 1) { 生肖 = StringTable.GetPhrase(2542) + 生肖 + StringTable.GetPhrase(2542); zz = ""; string[] aa = all.Split(','); for (int i = 0; i < aa.Length - 1; i++) { string c1 = aa[i].ToString(); string c2 = ""; for (int j = 0; j < c1.Length; j++) { c2 = c2 + AppHelper.ThirdSetDigitCode(c1[j].ToString()); } if (生肖.IndexOf(StringTable.GetPhrase(2542) + c2 + StringTable.GetPhrase(2542)) < 0) { zz = zz + aa[i] + StringTable.GetPhrase(2542); } } all = zz; }
-			if (尾数.Length > 1) { 生肖 = StringTable.GetPhrase(2542) + 生肖 + StringTable.GetPhrase(2542); zz = ""; string[] aa = all.Split(','); for (int i = 0; i < aa.Length - 1; i++) { string c1 = aa[i].ToString(); string c2 = ""; for (int j = 0; j < c1.Length; j++) { c2 = c2 + AppHelper.SecondSetDigitCode(c1[j].ToString()); } if (尾数.IndexOf(StringTable.GetPhrase(2542) + c2 + StringTable.GetPhrase(2542)) < 0) { zz = zz + aa[i] + StringTable.GetPhrase(2542); } } all = zz; }
+			if (尾数.Length > 1) { 尾数 = StringTable.GetPhrase(2542) + 尾数 + StringTable.GetPhrase(2542); zz = ""; string[] aa = all.Split(','); for (int i = 0; i < aa.Length - 1; i++) { string c1 = aa[i].ToString(); string c2 = ""; for (int j = 0; j < c1.Length; j++) { c2 = c2 + AppHelper.SecondSetDigitCode(c1[j].ToString()); } if (尾数.IndexOf(StringTable.GetPhrase(2542) + c2 + StringTable.GetPhrase(2542)) < 0) { zz = zz + aa[i] + StringTable.GetPhrase(2542); } } all = zz; }
 			if (方位.Length > 1) { 方位 = StringTable.GetPhrase(2542) + 方位 + StringTable.GetPhrase(2542); zz = ""; string[] aa = all.Split(','); for (int i = 0; i < aa.Length - 1; i++) { string c1 = aa[i].ToString(); string c2 = ""; for (int j = 0; j < c1.Length; j++) { c2 = c2 + AppHelper.FourthSetDigitCode(c1[j].ToString()); } if (方位.IndexOf(StringTable.GetPhrase(2542) + c2 + StringTable.GetPhrase(2542)) > -1) { } else { zz = zz + aa[i] + StringTable.GetPhrase(2542); } } all = zz; }
 
 			string 大小 = "";
@@ -268,7 +268,7 @@ namespace IntelligentPlanning
 			int i1 = 0;
 			// The count assumes phrase 2330 yields space-separated tokens; Trim removes the
 			// trailing one. An empty result leaves i1 at 0.
-			结果 = all.Replace(StringTable.GetPhrase(2542), StringTable.GetPhrase(2330)); if (结果.Trim().Length > 2) { i1 = (结果.Trim().Split(' ').Length); }
+			结果 = all.Replace(StringTable.GetPhrase(2542), StringTable.GetPhrase(2330)); if (结果.Trim().Length > 0) { i1 = (结果.Trim().Split(' ').Length); }
 			secondCountLabel.Text = (StringTable.GetPhrase(41748) + i1.ToString() + StringTable.GetPhrase(15802));
 			secondCopyBox.Text = 结果;
 		}

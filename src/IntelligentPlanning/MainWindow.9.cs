@@ -473,13 +473,22 @@ namespace IntelligentPlanning
 
 		private void RefreshAccountInfo(object s)
 		{
-			ContactInfo info = ProviderRouter.CreateRecord();
+			ContactInfo info = s as ContactInfo ?? ProviderRouter.CreateRecord();
+			// Asked off the window's thread, the figures are shown on it; a window closed
+			// meanwhile has nowhere to show them.
+			if (InvokeRequired)
+			{
+				try { BeginInvoke(new WaitCallback(RefreshAccountInfo), info); }
+				catch (InvalidOperationException) when (!IsHandleCreated) { }
+				return;
+			}
 			info.SetKind(userNameBox.Text);
 			nickLabel.Text = info.GetKind();
 			statusLabel3.Text = RuntimeLog.Category;
 			profitLabel.Text = info.GetNote();
-			// An empty note is taken as a lost session, and a new login starts.
-			if(info.GetNote()=="")
+			// An empty note is taken as a lost session, and a new login starts unless one is
+			// running.
+			if(info.GetNote()=="" && (workerThread == null || !workerThread.IsAlive))
 			{
 				workerThread = new Thread(new ThreadStart(Login));
 				workerThread.IsBackground = true;
@@ -498,8 +507,10 @@ namespace IntelligentPlanning
 		private void ScheduleNextRun()
 		{
 			int intRate = 5;
-			// Only the last digit of the minute counts, so n runs from 5 down to -4. At 10:12 the
-			// digit is 2, n is 3, and the period ends at 10:15.
+			// Only the last digit of the minute counts, and the period ends at the next minute
+			// ending in 5. At 10:12 the digit is 2, n is 3, and the period ends at 10:15; at 10:17
+			// n is 8 and it ends at 10:25. From 22:00 to 1:59 it ends at the next minute ending
+			// in 0 or 5 (22:17 gives 22:20).
 			string isS = DateTime.Now.Minute.ToString();
 			if (isS.Length > 1)
 			{
@@ -507,6 +518,10 @@ namespace IntelligentPlanning
 			}
 			int minute = int.Parse(isS);
 			int n = intRate - minute;
+			if (n < 0)
+			{
+				n = n + 10;
+			}
 			if (DateTime.Now.Hour == 22 || DateTime.Now.Hour == 23 || DateTime.Now.Hour == 0 || DateTime.Now.Hour == 1)
 			{
 				if (n > 5)

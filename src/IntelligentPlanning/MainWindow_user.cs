@@ -561,6 +561,7 @@ namespace IntelligentPlanning
                 Plan Plan = plans[e.RowIndex];
                 FrmViewPlanRow2 f = new FrmViewPlanRow2(Plan, userInfo.NickName);
                 f.ShowDialog();
+                f.Dispose();
             }
             catch
             {

@@ -211,6 +211,38 @@ namespace IntelligentPlanning.Tests
 		}
 
 		[Fact]
+		public void ConsecutiveIssuesMoveTheStakeOnWhereTheWholeIssueIsCounted()
+		{
+			// This platform counts the issue whole, so the draws are given short issues.
+			Assert.True(Driver.LogIn("bob", "bob123", 22326));
+			string target = NewTarget();
+			Driver.Ui(() => Driver.Get<ListView>("historyList").Items.Clear());
+			Driver.Set("IssueNumber", "1000001");
+			// A gap between issues would start again at the first stake.
+			Driver.Ui(() => Driver.Get<CheckBox>("defaultBetCheckBox").Checked = true);
+			try
+			{
+				foreach (int stake in new[] { 4, 10, 18 })
+				{
+					string lines = Bet(Ph(26826), "间隔数字", "2,5,9", target, 2);
+					Assert.Contains(Placed(target, stake), lines);
+				}
+			}
+			finally { Driver.Ui(() => Driver.Get<CheckBox>("defaultBetCheckBox").Checked = false); }
+		}
+
+		[Fact]
+		public void PlaySetupThatBeginsWithItsReferenceTakesItsBall()
+		{
+			// The draw 1,2,3,4,5 read at ball 3 gives 3, so the play list's fourth element is bet.
+			string target = "字母龙虎" + NewTarget();
+			Ini(Ph(45996), target, "a|b|c|d|e");
+			Ini(Ph(45996), target + "玩法设置", "女郎字母参考");
+			string lines = Bet(Ph(45996), "", "", target, 2);
+			Assert.Contains(Placed(target, 2) + "d", lines);
+		}
+
+		[Fact]
 		public void PositionWagerOnTheMiddleThreeReadsOneSegmentEach()
 		{
 			string play = Ph(2906) + Ph(2960);

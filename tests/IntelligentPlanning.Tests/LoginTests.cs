@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Net;
 using System.Reflection;
@@ -106,9 +107,15 @@ namespace IntelligentPlanning.Tests
 			double before = double.Parse(Balance("alice", "alice123"));
 			Assert.Contains(Options.ScraperCore.SuccessMarker, Bet("5"));
 			Assert.Contains(Options.ScraperCore.SecondaryMarker, Bet((before + 1).ToString()));
+			// The refresh asks the platform off the window's thread and shows the figures on it.
+			List<bool> onWindowThread = new List<bool>();
+			EventHandler shown = (sender, e) => onWindowThread.Add(!Driver.Window.InvokeRequired);
+			Driver.Ui(() => Driver.Get<Control>("profitLabel").TextChanged += shown);
 			Driver.Click("refreshButton");
 			Assert.True(Driver.WaitFor(() => Driver.Get<Control>("profitLabel").Text == (before - 5).ToString() && Driver.Get<Control>("refreshButton").Enabled));
+			Driver.Ui(() => Driver.Get<Control>("profitLabel").TextChanged -= shown);
 			Assert.Equal("Alice", Driver.Get<Control>("nickLabel").Text);
+			Assert.True(onWindowThread.Count > 0 && onWindowThread.TrueForAll(on => on));
 		}
 
 		[Fact]

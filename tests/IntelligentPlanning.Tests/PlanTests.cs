@@ -147,6 +147,9 @@ namespace IntelligentPlanning.Tests
 		public void RefreshTickAsksTheStatusOfTheShownTiles()
 		{
 			List<string> answers = Listen("planStatusService", "GetPlanStatusCompleted");
+			// The answer updates the tiles, so it must arrive on the window's thread.
+			List<bool> onWindowThread = new List<bool>();
+			Driver.Ui(() => Driver.Get<Service1>("planStatusService").GetPlanStatusCompleted += (sender, e) => onWindowThread.Add(!Driver.Window.InvokeRequired));
 			Driver.Set("selectedType", GetPhrase(47414));
 			Driver.Ui(() =>
 			{
@@ -156,7 +159,8 @@ namespace IntelligentPlanning.Tests
 			});
 			Driver.Set("tickCount", 14);
 			Driver.Call("OnRefreshTick", null, null);
-			Assert.True(Driver.WaitFor(() => answers.Count > 0));
+			Assert.True(Driver.WaitFor(() => onWindowThread.Count > 0));
+			Assert.True(onWindowThread[0]);
 			// Per id: 101 active, 102 pending, 104 neither. OnPlanStatusCompleted reads the lists from the
 			// document node by phrase names and ends silently there.
 			Assert.Equal("<Reply><q46796>101</q46796><q46818>102</q46818><q46840>104</q46840></Reply>", answers[0]);

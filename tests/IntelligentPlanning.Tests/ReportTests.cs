@@ -93,6 +93,11 @@ namespace IntelligentPlanning.Tests
 			expected += "021" + P(248) + "023" + head + P(41022) + "wait" + P(14766) + "1" + P(41032);
 			expected += P(41042) + "3" + P(41058) + "3" + P(41072) + "0" + P(41084) + "100" + P(41102);
 			Assert.Equal(expected, Driver.Get<TextBox>("BScausg8uk").Text);
+			// From the newest issue not one step can be placed: no steps, and a rate of 0.
+			Driver.Text("startBox", Key(20));
+			Driver.Ui(() => type.SelectedIndex = type.SelectedIndex == 0 ? 1 : 0);
+			expected = "021" + P(248) + "023" + head + P(41022) + "wait" + P(14766) + "1" + P(41032) + P(41042) + "0" + P(41058) + "0" + P(41072) + "0" + P(41084) + "0" + P(41102);
+			Assert.Equal(expected, Driver.Get<TextBox>("BScausg8uk").Text);
 		}
 
 		[Fact]
